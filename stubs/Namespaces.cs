@@ -1,33 +1,33 @@
-// Stand-in: the outside framework's namespaces that src imports; empty here where nothing of them is used.
-namespace Agilent.BELDEREX.DataModels { }
-namespace Agilent.BELDEREX.DataModels.IO { }
-namespace Agilent.BELDEREX.DataModels.ParamCollection { }
-namespace Agilent.BELDEREX.DataModels.Reflection { }
-namespace Agilent.BELDEREX.DataModels.Types { }
-namespace Agilent.BELDEREX.DataModels.UserDefinedModel { }
-namespace Agilent.BELDEREX.DataModels.Utility { }
-namespace Agilent.BELDEREX.GuiModels { }
-namespace Agilent.BELDEREX.GuiModels.Applications { }
-namespace Agilent.BELDEREX.GuiModels.Auxiliary { }
-namespace Agilent.BELDEREX.GuiModels.Composition { }
-namespace Agilent.BELDEREX.Instrumentation.Bus.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.InterOpModels { }
-namespace Agilent.BELDEREX.Instrumentation.Models { }
-namespace Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Functions.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Primitives.Composition { }
-namespace Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Primitives.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.Composition { }
-namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Primitives.Interop.Service { }
-namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Primitives.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.Models.AgB220xA.Primitives.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.Models.Spa.Intrinsics.ServiceInterface { }
-namespace Agilent.BELDEREX.Instrumentation.Models.Spa.Primitives.ServiceInterface { }
-namespace Agilent.BELDEREX.InterOpModels { }
-namespace Agilent.BELDEREX.KeyControl { }
-namespace Agilent.BELDEREX.Logging.ServiceInterface { }
-namespace Agilent.BELDEREX.Nls { }
-namespace Agilent.BELDEREX.Security { }
-namespace Agilent.BELDEREX.Workspace.ServiceInterface { }
+// Stand-in: the outside framework's namespaces that src imports; a marker type only where nothing of them is used.
+namespace Agilent.BELDEREX.DataModels { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.DataModels.IO { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.DataModels.ParamCollection { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.DataModels.Reflection { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.DataModels.Types { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.DataModels.UserDefinedModel { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.DataModels.Utility { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.GuiModels { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.GuiModels.Applications { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.GuiModels.Auxiliary { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.GuiModels.Composition { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Bus.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.InterOpModels { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Functions.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Primitives.Composition { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Primitives.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.Composition { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Primitives.Interop.Service { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Primitives.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.AgB220xA.Primitives.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.Spa.Intrinsics.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Instrumentation.Models.Spa.Primitives.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.InterOpModels { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.KeyControl { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Logging.ServiceInterface { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Nls { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Security { internal static class NamespaceMarker { } }
+namespace Agilent.BELDEREX.Workspace.ServiceInterface { internal static class NamespaceMarker { } }

@@ -1,0 +1,10 @@
+// Stand-in: the framework's exception that carries a user-readable (national language) message.
+using System;
+
+namespace Agilent.BELDEREX.Nls
+{
+    public class NlsException : Exception
+    {
+        public NlsException(string message) : base(message) { }
+    }
+}
