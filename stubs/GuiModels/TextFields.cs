@@ -1,72 +1,13 @@
-// Stand-in: the framework's text fields and string proxy. A field shows its proxy's value when the
-// proxy asserts a change, and writes every edit through the proxy before TextChanged is raised.
+// Stand-in: the framework's text fields. A field shows its proxy's value when bound and when the
+// proxy asserts a change; a string field writes every edit through the proxy before TextChanged is
+// raised, a numeric field writes on Enter, on leaving it, or when code sets Text.
 using System;
+using System.Globalization;
 using System.Windows.Forms;
+using Agilent.BELDEREX.DataModels;
 
 namespace Agilent.BELDEREX.GuiModels
 {
-    public interface IStringProxy
-    {
-        string Value { get; set; }
-        event EventHandler ValueChangeAsserted;
-    }
-
-    public interface IStringProxyManip
-    {
-        void AssertValueChange();
-        void AssertCandidatesChange();
-    }
-
-    public class StringProxy : IStringProxy, IStringProxyManip
-    {
-        public delegate void SetValueMethod(string value);
-        public delegate string GetValueMethod();
-        public delegate void SetScriptMethod(string text);
-        public delegate string GetScriptMethod();
-        public delegate string[] EnumeratingMethod();
-
-        private SetValueMethod setValue;
-        private GetValueMethod getValue;
-        private EnumeratingMethod enumerate;
-
-        public StringProxy(SetValueMethod set, GetValueMethod get, SetScriptMethod setScript,
-            GetScriptMethod getScript, EnumeratingMethod enumerate)
-        {
-            setValue = set;
-            getValue = get;
-            this.enumerate = enumerate;
-        }
-
-        public event EventHandler ValueChangeAsserted;
-
-        public string Value
-        {
-            get { return getValue == null ? null : getValue(); }
-            set { if (setValue != null) setValue(value); }
-        }
-
-        public string[] Candidates
-        {
-            get { return enumerate == null ? new string[0] : enumerate(); }
-        }
-
-        public void AssertValueChange()
-        {
-            if (ValueChangeAsserted != null) ValueChangeAsserted(this, EventArgs.Empty);
-        }
-
-        public void AssertCandidatesChange()
-        {
-            AssertValueChange();
-        }
-    }
-
-    public interface IStringTextFieldCoordinator
-    {
-        IStringProxy Proxy { get; set; }
-        IMessenger Messenger { get; set; }
-    }
-
     public class TextFieldBase : UserControl
     {
         protected readonly TextBox box = new TextBox();
@@ -76,6 +17,7 @@ namespace Agilent.BELDEREX.GuiModels
             box.Dock = DockStyle.Fill;
             box.TextChanged += delegate(object sender, EventArgs e) { OnBoxTextChanged(); OnTextChanged(e); };
             Controls.Add(box);
+            Height = box.Height;
         }
 
         protected virtual void OnBoxTextChanged() { }
@@ -107,36 +49,94 @@ namespace Agilent.BELDEREX.GuiModels
 
     public class TextBoxField : TextFieldBase { }
 
-    public class TextBoxStringField : TextBoxField, IStringTextFieldCoordinator
+    public class TextBoxStringField : TextBoxField
     {
-        private IStringProxy proxy;
+        private readonly FieldCoordinator coordinator;
         private bool showing;
 
-        public IStringTextFieldCoordinator Coordinator { get { return this; } }
+        public TextBoxStringField() { coordinator = new FieldCoordinator(this, ShowValue); }
 
-        public IMessenger Messenger { get; set; }
+        public IStringTextFieldCoordinator Coordinator { get { return coordinator; } }
 
-        public IStringProxy Proxy
+        private void ShowValue()
         {
-            get { return proxy; }
-            set
-            {
-                if (proxy != null) proxy.ValueChangeAsserted -= ShowValue;
-                proxy = value;
-                if (proxy != null) proxy.ValueChangeAsserted += ShowValue;
-            }
-        }
-
-        private void ShowValue(object sender, EventArgs e)
-        {
+            IStringProxy p = coordinator.Bound as IStringProxy;
             showing = true;
-            try { Text = proxy.Value ?? string.Empty; }
+            try { Text = p == null ? string.Empty : (p.Value ?? string.Empty); }
             finally { showing = false; }
         }
 
         protected override void OnBoxTextChanged()
         {
-            if (proxy != null && !showing) proxy.Value = Text;
+            IStringProxy p = coordinator.Bound as IStringProxy;
+            if (p == null || showing) return;
+            try { p.Value = Text; }
+            catch (Exception e) { coordinator.Report(e); }
+        }
+    }
+
+    /// <summary>Shows an IQualifiedDouble with its unit (e.g. "100 mA"); parses typed values such as "100m" or "0.1".</summary>
+    public class TextBoxNumericField : TextBoxField
+    {
+        private readonly FieldCoordinator coordinator;
+        private bool showing;
+        private string shown = string.Empty;
+
+        public TextBoxNumericField()
+        {
+            coordinator = new FieldCoordinator(this, ShowValue);
+            box.KeyDown += delegate(object s, KeyEventArgs e) { if (e.KeyCode == Keys.Enter) Commit(); };
+            box.Leave += delegate { Commit(); };
+        }
+
+        public INumericTextFieldCoordinator Coordinator { get { return coordinator; } }
+
+        /// <summary>Whether a numeric key pad button is offered; the stand-in offers none.</summary>
+        public bool ToggledNumericKeyPadButton { get; set; }
+
+        private INumericProxy Proxy { get { return coordinator.Bound as INumericProxy; } }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                if (!showing) Commit();
+            }
+        }
+
+        public static string Format(IQualifiedDouble value, string unit)
+        {
+            if (value == null) return string.Empty;
+            if (string.IsNullOrEmpty(unit)) return value.Value.ToString("G6", CultureInfo.InvariantCulture);
+            return UnitPrefixConverter.ConvertToString(value.Value, unit);
+        }
+
+        private void ShowValue()
+        {
+            INumericProxy p = Proxy;
+            showing = true;
+            try { base.Text = shown = p == null ? string.Empty : Format(p.Value, p.Unit); }
+            finally { showing = false; }
+        }
+
+        private void Commit()
+        {
+            INumericProxy p = Proxy;
+            if (p == null || ReadOnly || base.Text == shown) return;
+            try
+            {
+                double v;
+                if (!UnitPrefixConverter.TryParse(base.Text, p.Unit, out v))
+                    throw new FormatException("'" + base.Text + "' is not a number.");
+                IQualifiedDouble current = p.Value;
+                IQualifiedDouble next = current == null ? new IntegralQualifiedDouble() : (IQualifiedDouble)current.Clone();
+                next.Value = v;
+                p.Value = next;
+            }
+            catch (Exception e) { coordinator.Report(e); }
+            ShowValue();
         }
     }
 }

@@ -8,3 +8,9 @@ namespace Agilent.BELDEREX.Nls
         public NlsException(string message) : base(message) { }
     }
 }
+
+namespace Agilent.BELDEREX.Nls
+{
+    /// <summary>Builds national-language messages; src only names it.</summary>
+    public static class MessageBuilder { }
+}

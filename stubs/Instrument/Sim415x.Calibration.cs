@@ -1,0 +1,10 @@
+// Stand-in: simulated instrument — 4155C/4156C calibration (calibration area).
+using Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface;
+
+namespace Agilent.BELDEREX.Stubs.Instrument
+{
+    public partial class Sim415x
+    {
+        public ICalibration Calibration { get { return null; } }
+    }
+}

@@ -1,0 +1,50 @@
+// Stand-in: simulated instrument — the modules in its slots and its in-memory event log.
+using System;
+using System.Collections.Generic;
+using Agilent.BELDEREX.Logging.ServiceInterface;
+
+namespace Agilent.BELDEREX.Stubs.Instrument
+{
+    public enum ModuleKind { MPSMU, HRSMU, HCSMU, HVSMU, CMU }
+
+    /// <summary>A module in a slot, e.g. slot 1, "B1517A", HRSMU; HasAsu when an ASU is connected to it.</summary>
+    public class SimModule
+    {
+        public SimModule(int slot, string model, ModuleKind kind, bool hasAsu = false)
+        {
+            Slot = slot;
+            Model = model;
+            Kind = kind;
+            HasAsu = hasAsu;
+        }
+
+        public int Slot { get; private set; }
+        public string Model { get; private set; }
+        public ModuleKind Kind { get; private set; }
+        public bool HasAsu { get; private set; }
+
+        public bool IsSmu { get { return Kind != ModuleKind.CMU; } }
+
+        /// <summary>The channel name shown to the user, e.g. "SMU1 (B1517A)" or "CMU5 (B1520A)".</summary>
+        public string Name { get { return (IsSmu ? "SMU" : "CMU") + Slot + " (" + Model + ")"; } }
+
+        public override string ToString() { return Name; }
+    }
+
+    /// <summary>The records an instrument has logged, oldest first; thread-safe.</summary>
+    public class SimLog
+    {
+        private readonly List<LogRecord> records = new List<LogRecord>();
+
+        public void Add(string message)
+        {
+            LogRecord r = new LogRecord(DateTime.Now, 0, message, "Instrument", Environment.UserName, Environment.MachineName);
+            lock (records) records.Add(r);
+        }
+
+        public LogRecord[] ToArray()
+        {
+            lock (records) return records.ToArray();
+        }
+    }
+}
