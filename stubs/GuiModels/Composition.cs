@@ -95,7 +95,7 @@ namespace Agilent.BELDEREX.GuiModels.Composition
             set
             {
                 selected = value;
-                BackColor = value ? SystemColors.Highlight : Color.Empty;
+                BackColor = value ? Color.LightSteelBlue : Color.Empty;
             }
         }
 

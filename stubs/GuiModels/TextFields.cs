@@ -75,7 +75,10 @@ namespace Agilent.BELDEREX.GuiModels
         }
     }
 
-    /// <summary>Shows an IQualifiedDouble with its unit (e.g. "100 mA"); parses typed values such as "100m" or "0.1".</summary>
+    /// <summary>
+    /// Shows an IQualifiedDouble with its unit (e.g. "100 mA"); parses typed values such as "100m" or "0.1";
+    /// the proxy's candidates are offered in the context menu.
+    /// </summary>
     public class TextBoxNumericField : TextBoxField
     {
         private readonly FieldCoordinator coordinator;
@@ -87,6 +90,23 @@ namespace Agilent.BELDEREX.GuiModels
             coordinator = new FieldCoordinator(this, ShowValue);
             box.KeyDown += delegate(object s, KeyEventArgs e) { if (e.KeyCode == Keys.Enter) Commit(); };
             box.Leave += delegate { Commit(); };
+            box.ContextMenuStrip = new ContextMenuStrip();
+            box.ContextMenuStrip.Opening += delegate(object s, System.ComponentModel.CancelEventArgs e) { e.Cancel = !OfferCandidates(); };
+        }
+
+        /// <summary>Lists the proxy's candidate values in the field's context menu; picking one writes it.</summary>
+        private bool OfferCandidates()
+        {
+            INumericProxy p = Proxy;
+            ToolStripItemCollection items = box.ContextMenuStrip.Items;
+            items.Clear();
+            if (p == null || ReadOnly) return false;
+            foreach (IQualifiedDouble c in p.Candidates)
+            {
+                string text = Format(c, p.Unit);
+                items.Add(text, null, delegate { Text = text; });
+            }
+            return items.Count > 0;
         }
 
         public INumericTextFieldCoordinator Coordinator { get { return coordinator; } }
