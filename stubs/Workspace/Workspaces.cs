@@ -70,8 +70,17 @@ namespace Agilent.BELDEREX.Workspace.ServiceInterface
             this.file = file;
         }
 
+        private Guid current;
+
         /// <summary>The workspace now open, or null.</summary>
-        public WorkspaceInfo Current { get; private set; }
+        public WorkspaceInfo Current
+        {
+            get
+            {
+                Entry entry = Load().Find(e => e.Id == current);
+                return entry == null ? null : ToInfo(entry);
+            }
+        }
 
         private List<Entry> Load()
         {
@@ -114,7 +123,7 @@ namespace Agilent.BELDEREX.Workspace.ServiceInterface
             Entry entry = new Entry { Id = Guid.NewGuid(), Name = string.Empty, Owner = user, AccessControl = true };
             entries.Add(entry);
             Save(entries);
-            Current = ToInfo(entry);
+            current = entry.Id;
             return ToInfo(entry);
         }
 
@@ -130,12 +139,12 @@ namespace Agilent.BELDEREX.Workspace.ServiceInterface
 
         public void OpenWorkspace(Guid id)
         {
-            Current = ToInfo(Find(Load(), id));
+            current = Find(Load(), id).Id;
         }
 
         public void CloseCurrentWorkspace()
         {
-            Current = null;
+            current = Guid.Empty;
         }
 
         public void ChangeWorkspaceInfo(WorkspaceInfo info)
@@ -154,7 +163,6 @@ namespace Agilent.BELDEREX.Workspace.ServiceInterface
             List<Entry> entries = Load();
             entries.Remove(Find(entries, id));
             Save(entries);
-            if (Current != null && Current.ModuleId == id) Current = null;
         }
     }
 }

@@ -1,0 +1,75 @@
+// Test helpers: find controls by name, and answer modal windows as they open.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public static class Ui
+    {
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Clicks a control as the mouse does (for controls without PerformClick).</summary>
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Shows a control on a form of its own, as the host does.</summary>
+        public static Form Show(Control control)
+        {
+            Form form = new Form();
+            form.ClientSize = control.Size;
+            form.Controls.Add(control);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>The text of a message box that is showing.</summary>
+        public static string MessageText(Form box)
+        {
+            FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.NotNull(text);
+            return (string)text.GetValue(box);
+        }
+
+        /// <summary>
+        /// Runs action; each window that shows up while it runs is handed, in turn, to the next step.
+        /// A step may open further windows; every step must have run when action returns.
+        /// </summary>
+        public static void Modal(Action action, params Action<Form>[] steps)
+        {
+            HashSet<Form> seen = new HashSet<Form>();
+            foreach (Form f in Application.OpenForms) if (f.Visible) seen.Add(f);
+            int next = 0;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                seen.RemoveWhere(f => f.IsDisposed || !f.Visible);
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Visible && !seen.Contains(f) && next < steps.Length)
+                    {
+                        seen.Add(f);
+                        steps[next++](f);
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Assert.Equal(steps.Length, next);
+        }
+    }
+}
