@@ -51,24 +51,33 @@ namespace Tests
             HashSet<Form> seen = new HashSet<Form>();
             foreach (Form f in Application.OpenForms) if (f.Visible) seen.Add(f);
             int next = 0;
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
+            // Mono's timer does not tick again while its handler runs, so each step gets a timer of
+            // its own that watches for the windows that the step opens.
+            Func<Timer> watch = null;
+            watch = delegate
             {
-                seen.RemoveWhere(f => f.IsDisposed || !f.Visible);
-                foreach (Form f in Application.OpenForms)
+                Timer timer = new Timer();
+                timer.Interval = 50;
+                timer.Tick += delegate
                 {
-                    if (f.Visible && !seen.Contains(f) && next < steps.Length)
+                    foreach (Form f in Application.OpenForms)
                     {
-                        seen.Add(f);
-                        steps[next++](f);
-                        break;
+                        if (f.Visible && !seen.Contains(f) && next < steps.Length)
+                        {
+                            seen.Add(f);
+                            Timer inner = watch();
+                            try { steps[next++](f); }
+                            finally { inner.Dispose(); seen.RemoveWhere(g => g.IsDisposed || !g.Visible); }
+                            break;
+                        }
                     }
-                }
+                };
+                timer.Start();
+                return timer;
             };
-            timer.Start();
+            Timer outer = watch();
             try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally { outer.Dispose(); }
             Assert.Equal(steps.Length, next);
         }
     }

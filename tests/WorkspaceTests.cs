@@ -147,7 +147,7 @@ namespace Tests
             }
         }
 
-        [Fact(Skip = "being fixed")]
+        [Fact]
         public void W4_ManageWorkspacesRenameDuplicateShareAndDelete()
         {
             Add("A");
@@ -157,20 +157,20 @@ namespace Tests
                 Control pane = coordinator.Gui;
                 Form window = Ui.Show(pane);
                 string conflict = null;
-                Action<Form> select = editor =>
+                Action<Form, string> select = (editor, name) =>
                 {
-                    foreach (ListViewItem item in Ui.Find<ListView>(editor, "listView").Items) item.Selected = item.Text == "A";
+                    foreach (ListViewItem item in Ui.Find<ListView>(editor, "listView").Items) item.Selected = item.Text == name;
                 };
                 Ui.Modal(() => Ui.Find<Button>(pane, "manageWorkspaceButton").PerformClick(),
                     editor =>
                     {
-                        select(editor);
+                        select(editor, "A");
                         Ui.Find<Button>(editor, "renameWorkspaceButton").PerformClick();
-                        select(editor);
+                        select(editor, "D");
                         Ui.Find<Button>(editor, "duplicateWorkspaceButton").PerformClick();
-                        select(editor);
+                        select(editor, "D");
                         Ui.Click(Ui.Find<CheckBox>(editor, "publicCB"));
-                        foreach (ListViewItem item in Ui.Find<ListView>(editor, "listView").Items) item.Selected = item.Text == "B";
+                        select(editor, "B");
                         Ui.Find<Button>(editor, "deleteWorkspaceButton").PerformClick();
                         Ui.Find<Button>(editor, "closeButton").PerformClick();
                     },
