@@ -3,6 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
+using Agilent.BELDEREX.Profile;
 using Agilent.BELDEREX.Stubs.Instrument;
 using Agilent.BELDEREX.Workspace.ServiceInterface;
 
@@ -12,6 +13,8 @@ namespace Host
     {
         private readonly FlowLayoutPanel buttons = new FlowLayoutPanel();
         private readonly IConfiguration instrument;
+        private readonly StandbyStatusLabel standbyIndicator = new StandbyStatusLabel();
+        private IStandbyChannelControlCoordinator standby;
 
         public MainWindow(string model, WorkspaceInfo workspace)
         {
@@ -20,6 +23,21 @@ namespace Host
             ClientSize = new System.Drawing.Size(480, 240);
             buttons.Dock = DockStyle.Fill;
             Controls.Add(buttons);
+            Controls.Add(standbyIndicator);
+            AddButton("Standby Channels", ShowStandbyChannels);
+            FormClosed += delegate { if (standby != null) standby.Dispose(); };
+        }
+
+        /// <summary>S1, S2: the standby channels window; its coordinator lives as long as this window.</summary>
+        private void ShowStandbyChannels(object sender, EventArgs e)
+        {
+            if (standby == null)
+            {
+                standby = new StandbyChannelControlCoordinatorProviderSet().Create(instrument);
+                standby.ConformTo(instrument.QuerySpaModel());
+                standby.SetIndicator(standbyIndicator);
+            }
+            standby.ShowGuiAsModal();
         }
 
         /// <summary>The simulated instrument of the model named on the command line.</summary>

@@ -5,6 +5,12 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 {
     public partial class Sim415x
     {
-        public IStandbyChannelControl StandbyChannelControl { get { return null; } }
+        private SimStandbyChannelControl standby;
+
+        /// <summary>Every SMU of a 4155C/4156C can stand by.</summary>
+        public IStandbyChannelControl StandbyChannelControl
+        {
+            get { return standby ?? (standby = new SimStandbyChannelControl(() => Modules, m => true, Log)); }
+        }
     }
 }
