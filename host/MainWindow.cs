@@ -3,6 +3,8 @@
 using System;
 using System.Windows.Forms;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
+using Agilent.BELDEREX.Logging.ServiceInterface;
+using Agilent.BELDEREX.Profile;
 using Agilent.BELDEREX.Stubs.Instrument;
 using Agilent.BELDEREX.Workspace.ServiceInterface;
 
@@ -12,6 +14,7 @@ namespace Host
     {
         private readonly FlowLayoutPanel buttons = new FlowLayoutPanel();
         private readonly IConfiguration instrument;
+        private IOnlineConfigurationCoordinator configuration;
 
         public MainWindow(string model, WorkspaceInfo workspace)
         {
@@ -20,6 +23,31 @@ namespace Host
             ClientSize = new System.Drawing.Size(480, 240);
             buttons.Dock = DockStyle.Fill;
             Controls.Add(buttons);
+            AddButton("Configuration", ShowConfiguration);
+            AddButton("Mainframe Information", ShowMainFrameInformation);
+            FormClosed += delegate { if (configuration != null) configuration.Dispose(); };
+        }
+
+        /// <summary>The configuration window's coordinator, made on first use and kept; it reads the instrument's log.</summary>
+        private IOnlineConfigurationCoordinator Configuration()
+        {
+            if (configuration == null)
+            {
+                ILogReader logReader = instrument is SimB1500A
+                    ? ((SimB1500A)instrument).OpenLogReader() : ((Sim415x)instrument).OpenLogReader();
+                configuration = new OnlineConfigurationCoordinatorProviderSet().Create(instrument, logReader);
+            }
+            return configuration;
+        }
+
+        private void ShowConfiguration(object sender, EventArgs e)
+        {
+            Configuration().ShowGuiAsModal();
+        }
+
+        private void ShowMainFrameInformation(object sender, EventArgs e)
+        {
+            Configuration().ShowMainFrameInfoAsModal();
         }
 
         /// <summary>The simulated instrument of the model named on the command line.</summary>

@@ -1,12 +1,19 @@
 // Stand-in: simulated instrument — 4155C/4156C mainframe and unit diagnosis (configuration window area).
 using Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Functions.ServiceInterface;
 using Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Primitives.ServiceInterface;
+using Agilent.BELDEREX.Logging.ServiceInterface;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
 {
     public partial class Sim415x
     {
-        public IMainFrame MainFrame { get { return null; } }
-        public IUnitDiagnosis UnitDiagnosis { get { return null; } }
+        private SimMainFrame mainFrame;
+        private SimUnitDiagnosis unitDiagnosis;
+
+        public IMainFrame MainFrame { get { return mainFrame ?? (mainFrame = new SimMainFrame(ModelName, "03.10", Log)); } }
+        public IUnitDiagnosis UnitDiagnosis { get { return unitDiagnosis ?? (unitDiagnosis = new SimUnitDiagnosis(Modules, Log)); } }
+
+        /// <summary>A reader of the instrument's event log, from its first record.</summary>
+        public ILogReader OpenLogReader() { return new SimLogReader(log); }
     }
 }

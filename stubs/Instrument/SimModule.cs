@@ -1,6 +1,7 @@
 // Stand-in: simulated instrument — the modules in its slots and its in-memory event log.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Agilent.BELDEREX.Logging.ServiceInterface;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
@@ -39,7 +40,21 @@ namespace Agilent.BELDEREX.Stubs.Instrument
         public void Add(string message)
         {
             LogRecord r = new LogRecord(DateTime.Now, 0, message, "Instrument", Environment.UserName, Environment.MachineName);
-            lock (records) records.Add(r);
+            lock (records)
+            {
+                records.Add(r);
+                Monitor.PulseAll(records);
+            }
+        }
+
+        /// <summary>The records from index start on; when there are none, waits up to wait for one.</summary>
+        public LogRecord[] ReadFrom(int start, TimeSpan wait)
+        {
+            lock (records)
+            {
+                if (records.Count <= start && wait > TimeSpan.Zero) Monitor.Wait(records, wait);
+                return records.GetRange(start, Math.Max(0, records.Count - start)).ToArray();
+            }
         }
 
         public LogRecord[] ToArray()
