@@ -5,6 +5,11 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 {
     public partial class Sim415x
     {
-        public ISelectorSwitching SelectorSwitching { get { return null; } }
+        private SimSelectorSwitching selectorSwitching;
+
+        public ISelectorSwitching SelectorSwitching
+        {
+            get { return selectorSwitching ?? (selectorSwitching = new SimSelectorSwitching(Modules, Log)); }
+        }
     }
 }

@@ -6,9 +6,29 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 {
     public partial class SimB1500A
     {
-        public ISelectorSwitching SelectorSwitching { get { return null; } }
-        public IDualSmuConfigurationControl DualSmuConfiguration { get { return null; } }
-        public IAgN1258ASelectorSetControl AgN1258ASelectorSetControl { get { return null; } }
-        public ISmuOutputSettingLimitsControl SmuOutputSettingLimits { get { return null; } }
+        private SimSelectorSwitching selectorSwitching;
+        private SimDualSmuConfiguration dualSmu;
+        private SimN1258ASelectorSetControl n1258a;
+        private SimSmuOutputSettingLimits limits;
+
+        public ISelectorSwitching SelectorSwitching
+        {
+            get { return selectorSwitching ?? (selectorSwitching = new SimSelectorSwitching(Modules, Log)); }
+        }
+
+        public IDualSmuConfigurationControl DualSmuConfiguration
+        {
+            get { return dualSmu ?? (dualSmu = new SimDualSmuConfiguration(Modules, Log)); }
+        }
+
+        public IAgN1258ASelectorSetControl AgN1258ASelectorSetControl
+        {
+            get { return n1258a ?? (n1258a = new SimN1258ASelectorSetControl(Modules, Log)); }
+        }
+
+        public ISmuOutputSettingLimitsControl SmuOutputSettingLimits
+        {
+            get { return limits ?? (limits = new SimSmuOutputSettingLimits(Log)); }
+        }
     }
 }
