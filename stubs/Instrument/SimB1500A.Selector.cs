@@ -23,7 +23,18 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 
         public IAgN1258ASelectorSetControl AgN1258ASelectorSetControl
         {
-            get { return n1258a ?? (n1258a = new SimN1258ASelectorSetControl(Modules, Log)); }
+            get
+            {
+                if (n1258a == null)
+                {
+                    // SIM_N1258A=unplugged or relay-fault starts the simulated selector with that fault.
+                    string fault = System.Environment.GetEnvironmentVariable("SIM_N1258A");
+                    n1258a = new SimN1258ASelectorSetControl(Modules, Log);
+                    n1258a.Connected = fault != "unplugged";
+                    n1258a.RelayFault = fault == "relay-fault";
+                }
+                return n1258a;
+            }
         }
 
         public ISmuOutputSettingLimitsControl SmuOutputSettingLimits
