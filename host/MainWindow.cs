@@ -36,8 +36,16 @@ namespace Host
                 ILogReader logReader = instrument is SimB1500A
                     ? ((SimB1500A)instrument).OpenLogReader() : ((Sim415x)instrument).OpenLogReader();
                 configuration = new OnlineConfigurationCoordinatorProviderSet().Create(instrument, logReader);
+                configuration.CommunicationErrorOccurred += ShowCommunicationError;
             }
             return configuration;
+        }
+
+        /// <summary>The module selector did not answer: the main application tells the user.</summary>
+        private void ShowCommunicationError(object sender, EventArgs e)
+        {
+            MessageBox.Show(this, "Communication with the module selector failed. Check its control cable.",
+                Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void ShowConfiguration(object sender, EventArgs e)

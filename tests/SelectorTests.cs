@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Agilent.BELDEREX.GuiModels;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
@@ -8,6 +9,7 @@ using Xunit;
 
 namespace Tests
 {
+    /// <summary>The selector tabs of the configuration window, opened as the host opens it.</summary>
     public class SelectorTests : IDisposable
     {
         public void Dispose()
@@ -15,63 +17,167 @@ namespace Tests
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) f.Dispose();
         }
 
-        [Fact]
-        public void O9_Probe()
+        /// <summary>Opens the window on a tab, runs step there, then closes it with its Close button.</summary>
+        private static void OnTab(IOnlineConfigurationCoordinator coordinator, string tab, Action<Control> step)
         {
-            SimB1500A sim = new SimB1500A(SpaModel.AgB1500A);
-            SelectorSwitchingPane pane = new SelectorSwitchingPane();
-            SelectorSwitchingController c = new SelectorSwitchingController(pane, sim.SelectorSwitching);
-            Form form = Ui.Show(pane);
-            Ui.Find<CheckBox>(pane, "checkBox_Enabled").Checked = true;
-            Control[] units = pane.Controls.Find("comboBox_Unit", true);
-            Assert.Equal(2, units.Length);
-            ((ComboBoxDescriptorField)units[0]).Text = "SMU1 (B1517A)";
-            ((ComboBoxDescriptorField)units[1]).Text = "SMU1 (B1517A)";
-            Ui.Modal(() => Assert.False(form.ValidateChildren()), f => { Console.WriteLine(Ui.MessageText(f)); f.Close(); });
-            ((ComboBoxDescriptorField)units[1]).Text = "SMU2 (B1517A)";
-            Assert.True(form.ValidateChildren());
-            foreach (var r in sim.LogRecords) Console.WriteLine(r.NlsMessageValue);
+            Ui.Modal(() => coordinator.ShowGuiAsModal(), form =>
+            {
+                Ui.Find<TabControl>(form, "baseTabControl").SelectedTab = Ui.Find<TabPage>(form, tab);
+                Application.DoEvents();
+                step(Ui.Find<TabPage>(form, tab));
+                Ui.Find<Button>(form, "buttonOK").PerformClick();
+            });
+        }
+
+        private static IOnlineConfigurationCoordinator Open(IConfiguration sim)
+        {
+            SimB1500A b = sim as SimB1500A;
+            return new OnlineConfigurationCoordinatorProviderSet().Create(sim, b != null ? b.OpenLogReader() : ((Sim415x)sim).OpenLogReader());
+        }
+
+        private static string LastLog(IConfiguration sim)
+        {
+            SimB1500A b = sim as SimB1500A;
+            return (b != null ? b.LogRecords : ((Sim415x)sim).LogRecords).Last().NlsMessageValue;
+        }
+
+        private static ComboBoxDescriptorField Combo(Control root, string name, int index = 0)
+        {
+            return (ComboBoxDescriptorField)root.Controls.Find(name, true)[index];
+        }
+
+        /// <summary>The selector pane validates as focus leaves it; false when it refused.</summary>
+        private static bool Validate(Control tab)
+        {
+            return tab.FindForm().ValidateChildren(ValidationConstraints.Visible);
+        }
+
+        [Theory]
+        [InlineData("B1500A")]
+        [InlineData("4155C")]
+        public void O9_SelectorChannelsReachTheInstrumentWhenThePaneValidates(string model)
+        {
+            IConfiguration sim = Host.MainWindow.CreateInstrument(model);
+            using (IOnlineConfigurationCoordinator c = Open(sim))
+                OnTab(c, "tabPageSelector", tab =>
+                {
+                    Ui.Find<CheckBox>(tab, "checkBox_Enabled").Checked = true;
+                    Combo(tab, "comboBox_Unit", 0).SelectedIndex = 1;
+                    Combo(tab, "comboBox_Switching", 0).Text = "SMU";
+                    Combo(tab, "comboBox_Unit", 1).SelectedIndex = 2;
+                    Combo(tab, "comboBox_Switching", 1).Text = "PG";
+                    Assert.True(Validate(tab));
+                });
+            Assert.Matches("^SMU/PG selector enabled: Channel 1=SMU1 .*/SMU, Channel 2=SMU2 .*/PG$", LastLog(sim));
         }
 
         [Fact]
-        public void B1505A_Probe()
+        public void O9_ABadSelectorSettingIsRefusedOnValidatingWithItsMessage()
+        {
+            SimB1500A sim = new SimB1500A(SpaModel.AgB1500A);
+            string message = null;
+            using (IOnlineConfigurationCoordinator c = Open(sim))
+                OnTab(c, "tabPageSelector", tab =>
+                {
+                    Combo(tab, "comboBox_Unit", 0).Text = "SMU3 (B1511A)";
+                    Combo(tab, "comboBox_Unit", 1).Text = "SMU3 (B1511A)";
+                    Ui.Modal(() => Assert.False(Validate(tab)), box => { message = Ui.MessageText(box); box.Close(); });
+                    Combo(tab, "comboBox_Unit", 1).Text = "Not Used";
+                    Combo(tab, "comboBox_Switching", 1).Text = "SMU";
+                    Ui.Modal(() => Assert.False(Validate(tab)), box => box.Close());
+                });
+            Assert.Equal("SMU3 (B1511A) is assigned to more than one selector channel.", message);
+            Assert.DoesNotContain(sim.LogRecords, r => r.NlsMessageValue.StartsWith("SMU/PG"));
+        }
+
+        [Fact]
+        public void O11_DualHcSmuCombinationIsAppliedOnlyWhenMasterAndSlaveDiffer()
         {
             SimB1500A sim = new SimB1500A(SpaModel.AgB1505A);
-            DualSmuConfigurationPane dual = new DualSmuConfigurationPane();
-            new DualSmuConfigurationController(dual, sim.DualSmuConfiguration);
-            Form form = Ui.Show(dual);
-            Ui.Find<CheckBox>(dual, "enabledCheckBox").Checked = true;
-            Console.WriteLine("apply enabled " + Ui.Find<Button>(dual, "applyButton").Enabled);
-            Ui.Find<ComboBoxDescriptorField>(dual, "slaveSmuField").Text = "SMU1 (B1512A)";
-            Console.WriteLine("apply enabled same " + Ui.Find<Button>(dual, "applyButton").Enabled);
-            Ui.Find<ComboBoxDescriptorField>(dual, "slaveSmuField").Text = "SMU3 (B1512A)";
-            Ui.Find<Button>(dual, "applyButton").PerformClick();
+            using (IOnlineConfigurationCoordinator c = Open(sim))
+                OnTab(c, "tabPageDualSmuConfiguration", tab =>
+                {
+                    Button apply = Ui.Find<Button>(tab, "applyButton");
+                    Ui.Find<CheckBox>(tab, "enabledCheckBox").Checked = true;
+                    Combo(tab, "masterSmuField").Text = "SMU3 (B1512A)";
+                    Combo(tab, "slaveSmuField").Text = "SMU3 (B1512A)";
+                    Assert.False(apply.Enabled);
+                    Combo(tab, "slaveSmuField").Text = "SMU1 (B1512A)";
+                    Assert.True(apply.Enabled);
+                    apply.PerformClick();
+                });
+            Assert.Equal("Dual HCSMU: master SMU3 (B1512A), slave SMU1 (B1512A)", LastLog(sim));
+        }
 
-            AgN1258ASelectorPane sel = new AgN1258ASelectorPane();
-            var sc = new AgN1258ASelectorController(sel, sim.AgN1258ASelectorSetControl);
-            sc.CommunicationErrorOccurred += delegate { Console.WriteLine("COMERR"); };
-            Form f2 = Ui.Show(sel);
-            Ui.Find<ComboBoxDescriptorField>(sel, "comboBox_HcSmu").Text = "SMU1 (B1512A)";
-            Console.WriteLine("enabled " + Ui.Find<CheckBox>(sel, "checkBox_Enabled").Checked);
-            Ui.Find<ComboBoxDescriptorField>(sel, "comboBox_Output").Text = "HCSMU";
-            Ui.Find<Button>(sel, "button_Apply").PerformClick();
-            Application.DoEvents();
-            Console.WriteLine("status " + Ui.Find<Label>(sel, "label_Status").Text);
-            Ui.Modal(() => Ui.Find<Button>(sel, "startDiag").PerformClick(), f => Ui.Find<Button>(f, "buttonStart").PerformClick());
-            Console.WriteLine("diag " + Ui.Find<Label>(sel, "diagResult").Text);
-            ((SimN1258ASelectorSetControl)sim.AgN1258ASelectorSetControl).Connected = false;
-            Ui.Find<Button>(sel, "button_Apply").PerformClick();
-            Application.DoEvents();
+        [Fact]
+        public void O12_ModuleSelectorSettingsAreAppliedAndShownAndACommunicationErrorReachesTheHost()
+        {
+            SimB1500A sim = new SimB1500A(SpaModel.AgB1505A);
+            int errors = 0;
+            using (IOnlineConfigurationCoordinator c = Open(sim))
+            {
+                c.CommunicationErrorOccurred += delegate { errors++; };
+                OnTab(c, "tabPageN1258ASelector", tab =>
+                {
+                    Combo(tab, "comboBox_HvSmu").Text = "SMU5 (B1513A)";
+                    Assert.True(Ui.Find<CheckBox>(tab, "checkBox_Enabled").Checked);
+                    Assert.Equal(new[] { "Open", "HVSMU" }, Combo(tab, "comboBox_Output").Items);
+                    Combo(tab, "comboBox_Output").Text = "HVSMU";
+                    Ui.Find<CheckBox>(tab, "hvSmuSeriesResistorSwitch").Checked = true;
+                    Ui.Find<CheckBox>(tab, "checkBox_AutoDetection").Checked = true;
+                    Ui.Find<Button>(tab, "button_Apply").PerformClick();
+                    Application.DoEvents();
+                    Assert.Equal("Status: Enabled, output HVSMU, HVSMU series resistor on", Ui.Find<Label>(tab, "label_Status").Text);
+                    ((SimN1258ASelectorSetControl)sim.AgN1258ASelectorSetControl).Connected = false;
+                    Ui.Find<Button>(tab, "button_Apply").PerformClick();
+                    Application.DoEvents();
+                });
+            }
+            Assert.Equal(1, errors);
+            Assert.Contains(sim.LogRecords, r => r.NlsMessageValue == "Module selector Enabled, output HVSMU, HVSMU series resistor on (HVSMU SMU5 (B1513A), HCSMU Open, HPSMU Open, auto detection).");
+        }
 
-            SmuOutputSettingLimitsPane lim = new SmuOutputSettingLimitsPane();
-            new SmuOutputSettingLimitsController(lim, sim.SmuOutputSettingLimits);
-            Form f3 = Ui.Show(lim);
-            Console.WriteLine("V " + Ui.Find<TextBoxNumericField>(lim, "voltageSettingLimit").Text);
-            Ui.Find<TextBoxNumericField>(lim, "voltageSettingLimit").Text = "200";
-            Ui.Find<TextBoxNumericField>(lim, "currentSettingLimit").Text = "1";
-            Ui.Find<Button>(lim, "applyButton").PerformClick();
-            Console.WriteLine("V " + Ui.Find<TextBoxNumericField>(lim, "voltageSettingLimit").Text);
-            foreach (var r in sim.LogRecords) Console.WriteLine(r.NlsMessageValue);
+        [Theory]
+        [InlineData(false, "Status: PASS")]
+        [InlineData(true, "Status: FAIL")]
+        public void O13_TheDiagnosisPrompterRunsTheRelayTest(bool relayFault, string shown)
+        {
+            SimB1500A sim = new SimB1500A(SpaModel.AgB1505A);
+            ((SimN1258ASelectorSetControl)sim.AgN1258ASelectorSetControl).RelayFault = relayFault;
+            using (IOnlineConfigurationCoordinator c = Open(sim))
+                OnTab(c, "tabPageN1258ASelector", tab =>
+                {
+                    Ui.Modal(() => Ui.Find<Button>(tab, "startDiag").PerformClick(),
+                        prompter => Ui.Find<Button>(prompter, "buttonStart").PerformClick());
+                    Assert.Equal(shown, Ui.Find<Label>(tab, "diagResult").Text);
+                });
+        }
+
+        [Fact]
+        public void O14_OutputLimitsAreAppliedAndReadBackAndAnOutOfRangeLimitIsRefused()
+        {
+            SimB1500A sim = new SimB1500A(SpaModel.AgB1505A);
+            string message = null;
+            using (IOnlineConfigurationCoordinator c = Open(sim))
+            {
+                OnTab(c, "tabPageSmuOutputSettingLimits", tab =>
+                {
+                    Ui.Modal(() => Ui.Find<TextBoxNumericField>(tab, "voltageSettingLimit").Text = "5k",
+                        box => { message = Ui.MessageText(box); box.Close(); });
+                    Assert.Equal("3 kV", Ui.Find<TextBoxNumericField>(tab, "voltageSettingLimit").Text);
+                    Ui.Find<TextBoxNumericField>(tab, "voltageSettingLimit").Text = "200";
+                    Ui.Find<TextBoxNumericField>(tab, "currentSettingLimit").Text = "1.5";
+                    Ui.Find<Button>(tab, "applyButton").PerformClick();
+                    Ui.Find<TextBoxNumericField>(tab, "currentSettingLimit").Text = "20m";
+                });
+                OnTab(c, "tabPageSmuOutputSettingLimits", tab =>
+                {
+                    Assert.Equal("200 V", Ui.Find<TextBoxNumericField>(tab, "voltageSettingLimit").Text);
+                    Assert.Equal("1.5 A", Ui.Find<TextBoxNumericField>(tab, "currentSettingLimit").Text);
+                });
+            }
+            Assert.Equal("The limit must be above 0 V and at most 3 kV.", message);
+            Assert.Equal("SMU output setting limits: 200 V, 1.5 A", LastLog(sim));
         }
     }
 }
