@@ -111,6 +111,7 @@ namespace Agilent.BELDEREX.Profile
 			// The slot list is filled before the offline check so it is shown even when the panel
 			// ends up disabled.
 			Refresh();
+			ArrangeButtonsByCheckBox();
 			try 
 			{
 				unitDiagnosis.ThrowRuntimeException();

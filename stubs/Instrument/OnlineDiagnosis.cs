@@ -132,7 +132,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
     /// </summary>
     public class SimUnitDiagnosis : B1500A.IUnitDiagnosis, Ag415x.IUnitDiagnosis
     {
-        public const string Untested = "Not Tested", Testing = "Testing", Pass = "Pass", Aborted = "Aborted", Recovered = "Recovered";
+        public const string Untested = "Untested", Testing = "Testing", Pass = "Pass", Aborted = "Aborted";
 
         private readonly List<SimUnitDiagnosisItem> items = new List<SimUnitDiagnosisItem>();
         private readonly Action<string> log;
@@ -191,7 +191,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
                     {
                         item.Result = Aborted;
                         item.TargetUnavailable = true;
-                        item.Notes = "Test aborted; recover the module.";
+                        item.Notes = "Needs recovery";
                     }
                     else
                     {
@@ -227,8 +227,8 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             {
                 if (!item.Enabled || !item.TargetUnavailable) continue;
                 item.TargetUnavailable = false;
-                item.Result = Recovered;
-                item.Notes = string.Empty;
+                item.Result = Untested;
+                item.Notes = "Recovered.";
                 log(item.Module.Name + " recovered.");
             }
             ResultUpdated.Raise(this);
