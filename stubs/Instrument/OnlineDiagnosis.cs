@@ -219,7 +219,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             if (diagnosing) abort.Set();
         }
 
-        /// <summary>Brings the enabled unavailable modules back.</summary>
+        /// <summary>Brings the enabled unavailable modules back; their state changes.</summary>
         public void Recover()
         {
             if (diagnosing) throw new NlsException("A self test is running.");
@@ -232,6 +232,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
                 log(item.Module.Name + " recovered.");
             }
             ResultUpdated.Raise(this);
+            StateChanged.Raise(this);
         }
 
         /// <summary>Reports an error the last self test ran into.</summary>
