@@ -132,7 +132,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
     /// </summary>
     public class SimUnitDiagnosis : B1500A.IUnitDiagnosis, Ag415x.IUnitDiagnosis
     {
-        public const string Untested = "Not Tested", Testing = "Testing", Pass = "Pass", Aborted = "Aborted", Recovered = "Recovered";
+        public const string Untested = "Untested", Testing = "Testing", Pass = "Pass", Aborted = "Aborted";
 
         private readonly List<SimUnitDiagnosisItem> items = new List<SimUnitDiagnosisItem>();
         private readonly Action<string> log;
@@ -191,7 +191,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
                     {
                         item.Result = Aborted;
                         item.TargetUnavailable = true;
-                        item.Notes = "Test aborted; recover the module.";
+                        item.Notes = "Needs recovery";
                     }
                     else
                     {
@@ -219,7 +219,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             if (diagnosing) abort.Set();
         }
 
-        /// <summary>Brings the enabled unavailable modules back.</summary>
+        /// <summary>Brings the enabled unavailable modules back; their state changes.</summary>
         public void Recover()
         {
             if (diagnosing) throw new NlsException("A self test is running.");
@@ -227,11 +227,12 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             {
                 if (!item.Enabled || !item.TargetUnavailable) continue;
                 item.TargetUnavailable = false;
-                item.Result = Recovered;
-                item.Notes = string.Empty;
+                item.Result = Untested;
+                item.Notes = "Recovered.";
                 log(item.Module.Name + " recovered.");
             }
             ResultUpdated.Raise(this);
+            StateChanged.Raise(this);
         }
 
         /// <summary>Reports an error the last self test ran into.</summary>
