@@ -231,8 +231,10 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 
         public override void AssignResource(string script)
         {
-            if (Coupled) throw new NlsException(Name + " follows " + master.Name + " while they are coupled.");
-            base.AssignResource(script);
+            IDescriptor r = matrix.FindResource(script, this);
+            if (Coupled && r != master.AssignedResource)
+                throw new NlsException(Name + " follows " + master.Name + " while they are coupled.");
+            resource = r;
         }
     }
 }
