@@ -220,13 +220,13 @@ namespace Agilent.BELDEREX.Profile
                     if (i < ((IParamEditorCollectionUI)uiEditors).Count)
                     {
                         uiEditors[i].Proxy = proxy;
-                        uiEditors[i].CoupledChecked = proxy.MasterCoupled;
-                        ((IParamEditorUIManipulator)uiEditors[i]).Control.Enabled = !proxy.SlaveCoupled;
                     }
                     else
                     {
                         this.AddItem(proxy);
                     }
+                    uiEditors[i].CoupledChecked = proxy.MasterCoupled;
+                    ((IParamEditorUIManipulator)uiEditors[i]).Control.Enabled = !proxy.SlaveCoupled;
                 }
 
                 // Later calls skip the rebuild and only refresh the values and the coupling state.
