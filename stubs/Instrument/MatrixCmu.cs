@@ -139,8 +139,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             public IQualifiedDouble[] TriaxialLengths { get { return Lengths(1.5, 3); } }
             public IQualifiedDouble UserTriaxialLength { get { return userTriaxial; } set { userTriaxial = Pick(value, UserTriaxialLengths, "user triaxial"); } }
             public IQualifiedDouble[] UserTriaxialLengths { get { return Lengths(0, 0.5, 1, 1.5, 2, 3); } }
-            public IQualifiedDouble UserCoaxialLength { get { return userCoaxial; } set { userCoaxial = Pick(value, UserCoaxialLengths, "user coaxial"); } }
-            public IQualifiedDouble[] UserCoaxialLengths { get { return Lengths(0, 0.2, 0.4, 0.6, 0.8, 1); } }
+            public IQualifiedDouble UserCoaxialLength { get { return userCoaxial; } set { userCoaxial = Pick(value, Lengths(0, 0.2, 0.4, 0.6, 0.8, 1), "user coaxial"); } }
 
             private static IQualifiedDouble[] Lengths(params double[] meters)
             {
