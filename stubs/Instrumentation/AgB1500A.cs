@@ -224,17 +224,28 @@ namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInte
         ICmuCorrectionAveraging AutoAveraging { get; }
         ICmuCorrectionAveraging PlcAveraging { get; }
         ICmuCorrectionAveraging Averaging { get; set; }
+        ICmuCorrectionFrequency[] Frequencies { get; }
+    }
+
+    /// <summary>A correction frequency; the correction is measured at the enabled ones.</summary>
+    public interface ICmuCorrectionFrequency : ICloneable
+    {
+        IQualifiedDouble Frequency { get; }
+        bool Enabled { get; set; }
     }
 
     /// <summary>The CMU correction options: averaging is one of AutoAveraging/PlcAveraging.</summary>
     public class CmuCorrectionOption : ICmuCorrectionOption
     {
-        public CmuCorrectionOption(ICmuCorrectionAveraging auto, ICmuCorrectionAveraging plc)
+        public CmuCorrectionOption(ICmuCorrectionAveraging auto, ICmuCorrectionAveraging plc, ICmuCorrectionFrequency[] frequencies)
         {
             AutoAveraging = auto;
             PlcAveraging = plc;
             Averaging = auto;
+            Frequencies = frequencies;
         }
+
+        public ICmuCorrectionFrequency[] Frequencies { get; private set; }
 
         public ICmuCorrectionAveraging AutoAveraging { get; private set; }
 
@@ -249,6 +260,7 @@ namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInte
             c.AutoAveraging = (ICmuCorrectionAveraging)AutoAveraging.Clone();
             c.PlcAveraging = (ICmuCorrectionAveraging)PlcAveraging.Clone();
             c.Averaging = ReferenceEquals(Averaging, PlcAveraging) ? c.PlcAveraging : c.AutoAveraging;
+            c.Frequencies = Array.ConvertAll(Frequencies, f => (ICmuCorrectionFrequency)f.Clone());
             return c;
         }
     }
