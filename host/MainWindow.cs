@@ -12,6 +12,7 @@ namespace Host
     {
         private readonly FlowLayoutPanel buttons = new FlowLayoutPanel();
         private readonly IConfiguration instrument;
+        private readonly Agilent.BELDEREX.Profile.ICalibrationCoordinator calibration;
 
         public MainWindow(string model, WorkspaceInfo workspace)
         {
@@ -20,6 +21,27 @@ namespace Host
             ClientSize = new System.Drawing.Size(480, 240);
             buttons.Dock = DockStyle.Fill;
             Controls.Add(buttons);
+            calibration = new Agilent.BELDEREX.Profile.CalibrationCoordinatorProviderSet().Create(instrument);
+            FormClosed += delegate { calibration.Dispose(); };
+            AddButton("Calibration", delegate { calibration.ShowGuiAsModal(); });
+            if (instrument is IAgB1500AConfiguration)
+            {
+                AddButton("Zero Cancel", delegate { calibration.ShowSmuZeroCancelPage(); });
+                ZeroCancelIndicator zeroCancelIndicator = new ZeroCancelIndicator();
+                buttons.Controls.Add(zeroCancelIndicator);
+                calibration.SetIndicator(zeroCancelIndicator);
+            }
+            AddButton("Auto Calibration", OpenAutoCalibrationPrompt);
+        }
+
+        /// <summary>Asks whether to run the due periodic calibration now (Yes / Skip / No).</summary>
+        private void OpenAutoCalibrationPrompt(object sender, EventArgs e)
+        {
+            SimB1500A b1500 = instrument as SimB1500A;
+            Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface.IRegularCalibration regular =
+                b1500 != null ? b1500.RegularCalibration : ((Sim415x)instrument).RegularCalibration;
+            using (Agilent.BELDEREX.Profile.AutoCalibrationCoordinator prompt = new Agilent.BELDEREX.Profile.AutoCalibrationCoordinator(regular))
+                prompt.ShowGuiAsModal();
         }
 
         /// <summary>The simulated instrument of the model named on the command line.</summary>

@@ -5,6 +5,11 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 {
     public partial class Sim415x
     {
-        public ICalibration Calibration { get { return null; } }
+        private SimCalibration calibration;
+
+        public ICalibration Calibration { get { return calibration ?? (calibration = new SimCalibration(Modules, Log)); } }
+
+        /// <summary>The periodic calibration that asks the user when it is due (same state as Calibration.Automation).</summary>
+        public IRegularCalibration RegularCalibration { get { return ((SimCalibration)Calibration).Regular; } }
     }
 }

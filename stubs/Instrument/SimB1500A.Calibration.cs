@@ -6,8 +6,15 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 {
     public partial class SimB1500A
     {
-        public ICalibration Calibration { get { return null; } }
-        public ICmuCalibration CmuCalibration { get { return null; } }
-        public ISmuZeroCancel SmuZeroCancel { get { return null; } }
+        private SimCalibration calibration;
+        private SimCmuCalibration cmuCalibration;
+        private SimSmuZeroCancel smuZeroCancel;
+
+        public ICalibration Calibration { get { return calibration ?? (calibration = new SimCalibration(Modules, Log)); } }
+        public ICmuCalibration CmuCalibration { get { return cmuCalibration ?? (cmuCalibration = new SimCmuCalibration(Modules, Log)); } }
+        public ISmuZeroCancel SmuZeroCancel { get { return smuZeroCancel ?? (smuZeroCancel = new SimSmuZeroCancel(Modules, Log)); } }
+
+        /// <summary>The periodic calibration that asks the user when it is due (same state as Calibration.Automation).</summary>
+        public IRegularCalibration RegularCalibration { get { return ((SimCalibration)Calibration).Regular; } }
     }
 }
