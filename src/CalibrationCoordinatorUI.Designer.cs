@@ -79,10 +79,13 @@ namespace Agilent.BELDEREX.Profile {
 		}
 
 		public void PageInSmuCalibration() {
+			// Selecting a tab without a handle raises no paging event (and on Mono shows the wrong page).
+			if (!this.tabControlCalibration.IsHandleCreated) { IntPtr handle = this.tabControlCalibration.Handle; }
 			this.tabControlCalibration.SelectedTab = this.tabPageSmuCalibration;
 		}
 
 		public void PageInSmuZeroCancel() {
+			if (!this.tabControlCalibration.IsHandleCreated) { IntPtr handle = this.tabControlCalibration.Handle; }
 			this.tabControlCalibration.SelectedTab = this.tabPageSmuZeroCancel;
 		}
 

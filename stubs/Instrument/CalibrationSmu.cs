@@ -57,6 +57,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             calibrating = true;
             Log("Self-calibration started: " + string.Join(", ", run.ConvertAll(i => i.Target.ToString()).ToArray()));
             StateChanged.Raise(this);
+            ResultUpdated.Raise(this);
             Thread worker = new Thread(() => Run(run));
             worker.IsBackground = true;
             worker.Start();

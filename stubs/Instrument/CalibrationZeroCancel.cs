@@ -144,7 +144,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             for (int i = 0; i < offsets.Length; i++, range /= 10)
             {
                 if (i == 3 && Omitting1pARange) continue;
-                offsets[i] = new IntegralQualifiedDouble(range * (noise.NextDouble() * 0.1 - 0.05));
+                offsets[i] = new IntegralQualifiedDouble(range * noise.Next(-50, 51) / 1000);
             }
             measured = true;
             Applied = true;
