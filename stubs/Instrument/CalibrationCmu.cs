@@ -35,17 +35,16 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             this.log = log;
             PhaseCompensation = new SimCmuConsole(module.Name + " phase compensation", log);
             OpenCorrection = new SimCmuCorrection(module.Name + " open correction", log,
-                new SimCmuStandard("Cp-G", "Parallel Capacitance", "F", 0, 0, 1e-9, "Parallel Conductance", "S", 0, 0, 1e-3));
+                new SimCmuStandard("Cp-G", "Parallel Capacitance", "F", 0, 0, 1e-9, "Conductance", "S", 0, 0, 1e-3));
             ShortCorrection = new SimCmuCorrection(module.Name + " short correction", log,
                 new SimCmuStandard("Ls-Rs", "Series Inductance", "H", 0, 0, 1e-6, "Series Resistance", "Ohm", 0, 0, 10));
             LoadCorrection = new SimCmuCorrection(module.Name + " load correction", log,
                 new SimCmuStandard("Rs-Ls", "Series Resistance", "Ohm", 50, 0, 1e6, "Series Inductance", "H", 0, 0, 1e-3),
-                new SimCmuStandard("Cp-G", "Parallel Capacitance", "F", 1e-12, 0, 1e-6, "Parallel Conductance", "S", 0, 0, 1));
+                new SimCmuStandard("Cp-G", "Parallel Capacitance", "F", 1e-12, 0, 1e-6, "Conductance", "S", 0, 0, 1));
             List<ICmuCorrectionFrequency> frequencies = new List<ICmuCorrectionFrequency>();
             foreach (double mantissa in new double[] { 1e3, 1e4, 1e5, 1e6 })
                 foreach (double f in new double[] { 1, 2, 5 })
                     frequencies.Add(new SimCmuFrequency(f * mantissa));
-            frequencies.Add(new SimCmuFrequency(5e6));
             option = new CmuCorrectionOption(new SimCmuAveraging(1, 1023), new SimCmuAveraging(1, 100), frequencies.ToArray());
         }
 
