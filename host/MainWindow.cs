@@ -3,6 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
+using Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface;
 using Agilent.BELDEREX.Logging.ServiceInterface;
 using Agilent.BELDEREX.Profile;
 using Agilent.BELDEREX.Stubs.Instrument;
@@ -17,6 +18,7 @@ namespace Host
         private IOnlineConfigurationCoordinator configuration;
         private readonly StandbyStatusLabel standbyIndicator = new StandbyStatusLabel();
         private IStandbyChannelControlCoordinator standby;
+        private readonly ICalibrationCoordinator calibration;
 
         public MainWindow(string model, WorkspaceInfo workspace)
         {
@@ -32,6 +34,17 @@ namespace Host
             FormClosed += delegate { if (configuration != null) configuration.Dispose(); };
             Controls.Add(standbyIndicator);
             AddButton("Standby Channels", ShowStandbyChannels);
+            calibration = new CalibrationCoordinatorProviderSet().Create(instrument);
+            FormClosed += delegate { calibration.Dispose(); };
+            AddButton("Calibration", delegate { calibration.ShowGuiAsModal(); });
+            if (instrument is IAgB1500AConfiguration)
+            {
+                AddButton("Zero Cancel", delegate { calibration.ShowSmuZeroCancelPage(); });
+                ZeroCancelIndicator zeroCancelIndicator = new ZeroCancelIndicator();
+                buttons.Controls.Add(zeroCancelIndicator);
+                calibration.SetIndicator(zeroCancelIndicator);
+            }
+            AddButton("Auto Calibration", OpenAutoCalibrationPrompt);
         }
 
         /// <summary>The configuration window's coordinator, made on first use and kept; it reads the instrument's log.</summary>
@@ -77,6 +90,16 @@ namespace Host
                 standby.StandbyOffAsserted += delegate { Configuration().SetOperability(true); };
             }
             standby.ShowGuiAsModal();
+        }
+
+        /// <summary>Asks whether to run the due periodic calibration now (Yes / Skip / No).</summary>
+        private void OpenAutoCalibrationPrompt(object sender, EventArgs e)
+        {
+            SimB1500A b1500 = instrument as SimB1500A;
+            IRegularCalibration regular =
+                b1500 != null ? b1500.RegularCalibration : ((Sim415x)instrument).RegularCalibration;
+            using (AutoCalibrationCoordinator prompt = new AutoCalibrationCoordinator(regular))
+                prompt.ShowGuiAsModal();
         }
 
         /// <summary>The simulated instrument of the model named on the command line.</summary>
