@@ -16,6 +16,9 @@ namespace Host
         public static void Main(string[] args)
         {
             string model = args.Length > 0 ? args[0] : "B1500A";
+            if (Environment.GetEnvironmentVariable("FONTCONFIG_FILE") == null)
+                Environment.SetEnvironmentVariable("FONTCONFIG_FILE",
+                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fonts.conf"));
             Application.EnableVisualStyles();
             WorkspaceStore store = new WorkspaceStore(
                 Path.Combine(ShellConfigurationDirectory.GetUserConfigDirectory(), "Workspaces.xml"));

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,15 +43,22 @@ namespace Tests
             return (string)text.GetValue(box);
         }
 
+        /// <summary>The Modal calls in progress, innermost last; each tells whether it has steps left.</summary>
+        private static readonly List<Func<bool>> calls = new List<Func<bool>>();
+
         /// <summary>
         /// Runs action; each window that shows up while it runs is handed, in turn, to the next step.
-        /// A step may open further windows; every step must have run when action returns.
+        /// A step may open further windows; every step must have run when action returns. With nested
+        /// calls, a window goes to the innermost call that still has steps. A step that fails closes
+        /// its window, and the failure is thrown when action returns.
         /// </summary>
         public static void Modal(Action action, params Action<Form>[] steps)
         {
             HashSet<Form> seen = new HashSet<Form>();
             foreach (Form f in Application.OpenForms) if (f.Visible) seen.Add(f);
             int next = 0;
+            Exception failure = null;
+            Func<bool> waiting = () => next < steps.Length;
             // Mono's timer does not tick again while its handler runs, so each step gets a timer of
             // its own that watches for the windows that the step opens.
             Func<Timer> watch = null;
@@ -60,13 +68,15 @@ namespace Tests
                 timer.Interval = 50;
                 timer.Tick += delegate
                 {
+                    if (calls.FindLast(c => c()) != waiting) return;
                     foreach (Form f in Application.OpenForms)
                     {
-                        if (f.Visible && !seen.Contains(f) && next < steps.Length)
+                        if (f.Visible && !seen.Contains(f))
                         {
                             seen.Add(f);
                             Timer inner = watch();
                             try { steps[next++](f); }
+                            catch (Exception e) { if (failure == null) failure = e; f.Close(); }
                             finally { inner.Dispose(); seen.RemoveWhere(g => g.IsDisposed || !g.Visible); }
                             break;
                         }
@@ -75,9 +85,11 @@ namespace Tests
                 timer.Start();
                 return timer;
             };
+            calls.Add(waiting);
             Timer outer = watch();
             try { action(); }
-            finally { outer.Dispose(); }
+            finally { outer.Dispose(); calls.Remove(waiting); }
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
             Assert.Equal(steps.Length, next);
         }
     }
