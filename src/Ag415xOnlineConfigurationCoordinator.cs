@@ -219,6 +219,8 @@ namespace Agilent.BELDEREX.Profile
 			// SelectedIndex is -1 when no tab was selected, and writing that back is skipped.
 			if( originalPageIndex > -1 )
 			{
+				// The closed dialog has no handle, and a tab control without one keeps the old page shown.
+				IntPtr handle = configForm.OnlineConfigUI.TabControl.Handle;
 				configForm.OnlineConfigUI.TabControl.SelectedIndex = originalPageIndex;
 			}
 		}

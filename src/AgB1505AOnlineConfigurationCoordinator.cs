@@ -222,6 +222,8 @@ namespace Agilent.BELDEREX.Profile
 			// -1 means no tab was selected, and writing it back is skipped.
 			if( originalPageIndex > -1 )
 			{
+				// The closed dialog has no handle, and a tab control without one keeps the old page shown.
+				IntPtr handle = configForm.OnlineConfigUI.TabControl.Handle;
 				configForm.OnlineConfigUI.TabControl.SelectedIndex = originalPageIndex;
 			}
 		}

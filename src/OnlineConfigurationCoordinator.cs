@@ -227,6 +227,8 @@ namespace Agilent.BELDEREX.Profile
             this.configForm.ShowDialog();
             if (previousSelection > -1)
             {
+                // The closed dialog has no handle, and a tab control without one keeps the old page shown.
+                IntPtr handle = this.configForm.OnlineConfigUI.TabControl.Handle;
                 this.configForm.OnlineConfigUI.TabControl.SelectedIndex = previousSelection;
             }
         }

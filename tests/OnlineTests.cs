@@ -112,6 +112,24 @@ namespace Tests
         }
 
         [Fact]
+        public void O2_AfterMainframeInformationTheWindowShowsTheMarkedTabsPage()
+        {
+            Open(b1500a);
+            Show(f => SelectTab(f, "tabPageModules"));
+            Show(f => { }, true);
+            List<string> seen = new List<string>();
+            Show(f =>
+            {
+                TabControl tabs = Ui.Find<TabControl>(f, "baseTabControl");
+                seen.Add(tabs.SelectedTab.Name);
+                seen.Add(string.Join(" ", tabs.TabPages.Cast<TabPage>().Where(p => p.Visible).Select(p => p.Name)));
+                SelectTab(f, "tabPageEventLog");
+                seen.Add(string.Join(" ", tabs.TabPages.Cast<TabPage>().Where(p => p.Visible).Select(p => p.Name)));
+            });
+            Assert.Equal(new[] { "tabPageModules", "tabPageModules", "tabPageEventLog" }, seen);
+        }
+
+        [Fact]
         public void O3_DiagnosisRunsTheCheckedItemsThroughTheirPromptsAndShowsTheVerdicts()
         {
             Open(b1500a);

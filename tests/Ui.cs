@@ -50,7 +50,7 @@ namespace Tests
         /// Runs action; each window that shows up while it runs is handed, in turn, to the next step.
         /// A step may open further windows; every step must have run when action returns. With nested
         /// calls, a window goes to the innermost call that still has steps. A step that fails closes
-        /// its window, and the failure is thrown when action returns.
+        /// its window (and hides one that refuses to close), and the failure is thrown when action returns.
         /// </summary>
         public static void Modal(Action action, params Action<Form>[] steps)
         {
@@ -76,7 +76,7 @@ namespace Tests
                             seen.Add(f);
                             Timer inner = watch();
                             try { steps[next++](f); }
-                            catch (Exception e) { if (failure == null) failure = e; f.Close(); }
+                            catch (Exception e) { if (failure == null) failure = e; f.Close(); f.Hide(); }
                             finally { inner.Dispose(); seen.RemoveWhere(g => g.IsDisposed || !g.Visible); }
                             break;
                         }
