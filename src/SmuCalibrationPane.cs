@@ -351,6 +351,8 @@ namespace Agilent.BELDEREX.Profile
 		private void EnableListViewSlots( bool val )
 		{
 			listViewSlots.Enabled = val;
+			// The list reports its highlighted row again: while disabled it reported none.
+			listViewSelectedIndexChanged( listViewSlots , EventArgs.Empty );
 		}
 
 		private void InvokeEnableListViewSlots( bool val )

@@ -131,6 +131,28 @@ namespace Tests
         }
 
         [Fact]
+        public void C2_AfterARunTheHighlightedRowsFullRangeBoxFollowsItAgain()
+        {
+            bool enabled = false, ticked = false;
+            Ui.Modal(coordinator.ShowGuiAsModal, window =>
+            {
+                SmuList(window).Items[0].Selected = true;
+                Application.DoEvents();
+                CheckBox fullRange = Ui.Find<CheckBox>(window, "checkBoxFullRangeCalib");
+                Ui.Click(fullRange);
+                Button start = Ui.Find<Button>(window, "buttonCalibration");
+                ClickAndConfirm(start);
+                Pump(() => !b1500.Calibration.Calibrating && start.Enabled);
+                enabled = fullRange.Enabled;
+                ticked = fullRange.Checked;
+                Close(window);
+            });
+            Assert.True(enabled);
+            Assert.True(ticked);
+            Assert.True(b1500.Calibration[0].Extended);
+        }
+
+        [Fact]
         public void C3_TheAutoCalibrationSwitchWarnsIsOffOutsideTheSmuTabAndBackOnReturn()
         {
             bool afterOn = false, onZeroCancelTab = true, back = false, afterOff = true;
@@ -309,6 +331,19 @@ namespace Tests
             bool ticked = true;
             Ui.Modal(coordinator.ShowGuiAsModal, window => { ticked = Ui.Find<CheckBox>(window, "checkBoxRegularCalib").Checked; Close(window); });
             Assert.False(ticked);
+        }
+
+        [Fact]
+        public void C7_ASecondYesWhileThePeriodicCalibrationRunsLetsItFinish()
+        {
+            SimCalibration.ModuleMilliseconds = 600;
+            using (AutoCalibrationCoordinator prompt = new AutoCalibrationCoordinator(b1500.RegularCalibration))
+            {
+                Ui.Modal(prompt.ShowGuiAsModal, dialog => ClickAndConfirm(Ui.Find<Button>(dialog, "buttonYes")));
+                Ui.Modal(prompt.ShowGuiAsModal, dialog => ClickAndConfirm(Ui.Find<Button>(dialog, "buttonYes")));
+                Pump(() => !b1500.Calibration.Calibrating);
+            }
+            Assert.Equal("Pass", b1500.Calibration[3].Result.ToString());
         }
     }
 }

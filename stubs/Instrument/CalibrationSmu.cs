@@ -169,11 +169,11 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             }
         }
 
-        /// <summary>Calibrates every SMU now, as the due periodic calibration.</summary>
+        /// <summary>Calibrates every SMU now, as the due periodic calibration; a run in progress goes on.</summary>
         public void Resume()
         {
             calibration.Log("Periodic calibration resumed.");
-            calibration.Start(true);
+            if (!calibration.Calibrating) calibration.Start(true);
         }
     }
 }
