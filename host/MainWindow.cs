@@ -86,8 +86,8 @@ namespace Host
                 standby.ConformTo(instrument.QuerySpaModel());
                 standby.SetIndicator(standbyIndicator);
                 // While standby is on the main application locks its other windows.
-                standby.StandbyOnAsserted += delegate { Configuration().SetOperability(false); };
-                standby.StandbyOffAsserted += delegate { Configuration().SetOperability(true); };
+                standby.StandbyOnAsserted += delegate { Configuration().SetOperability(false); calibration.SetOperability(false); };
+                standby.StandbyOffAsserted += delegate { Configuration().SetOperability(true); calibration.SetOperability(true); };
             }
             standby.ShowGuiAsModal();
         }

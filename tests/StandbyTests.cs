@@ -1,6 +1,7 @@
 // Standby channels window (S1, S2), opened as the host opens it, on the simulated instrument.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Agilent.BELDEREX.GuiModels;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
@@ -105,6 +106,38 @@ namespace Tests
             Assert.False(indicator.Applied);
             Assert.Equal(1, on);
             Assert.Equal(1, off);
+        }
+
+        [Fact]
+        public void S2_StandbyOnLocksTheHostsCalibrationWindowUntilOff()
+        {
+            Host.MainWindow main = new Host.MainWindow("B1500A", new Agilent.BELDEREX.Workspace.ServiceInterface.WorkspaceInfo(Guid.NewGuid(), "me", "Bench", true));
+            main.Show();
+            Func<string, Button> button = text => main.Controls[0].Controls.OfType<Button>().First(b => b.Text == text);
+            List<bool> operable = new List<bool>();
+            Action<Form> calibrationWindow = w =>
+            {
+                operable.Add(Ui.Find<Control>(w, "smuCalibPane").Enabled);
+                Ui.Find<Button>(w, "buttonOK").PerformClick();
+            };
+            try
+            {
+                Ui.Modal(button("Standby Channels").PerformClick, form =>
+                {
+                    Field<CheckBox>(form, 0, "checkBox_Standby").Checked = true;
+                    Ui.Find<Button>(form, "standbyOnButton").PerformClick();
+                    Ui.Find<Button>(form, "closeButton").PerformClick();
+                });
+                Ui.Modal(button("Calibration").PerformClick, calibrationWindow);
+                Ui.Modal(button("Standby Channels").PerformClick, form =>
+                {
+                    Ui.Find<Button>(form, "standbyOffButton").PerformClick();
+                    Ui.Find<Button>(form, "closeButton").PerformClick();
+                });
+                Ui.Modal(button("Calibration").PerformClick, calibrationWindow);
+            }
+            finally { main.Close(); }
+            Assert.Equal(new[] { false, true }, operable);
         }
 
         [Fact]
