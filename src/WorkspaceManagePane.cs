@@ -324,9 +324,10 @@ namespace Agilent.BELDEREX.Profile
             //Update the workspace selected during auto workspace selection
             if (this.myWorkspaces.Items.Count > 0)
             {
-                // The first item is selected as a fallback. MultiSelect is false, so when a later
-                // item matches the recorded Guid, selecting it replaces this one. If nothing
-                // matches, the first item stays selected.
+                // The first item is selected as a fallback. When an item matches the recorded
+                // Guid, the first is deselected before it is selected, so only one stays selected
+                // (before the list has a handle Mono keeps both). If nothing matches, the first
+                // item stays selected.
                 this.myWorkspaces.Items[0].Selected = true;
                 // The recorder is consulted only when the list is non-empty. The same recorded
                 // Guid is also looked up in the public list, so the matching workspace gets
@@ -338,6 +339,7 @@ namespace Agilent.BELDEREX.Profile
                 {
                     if ((Guid)item.Tag == lastSelectedWorkspace)
                     {
+                        this.myWorkspaces.Items[0].Selected = false;
                         item.Selected = true;
                         break;
                     }
@@ -390,7 +392,7 @@ namespace Agilent.BELDEREX.Profile
             if (this.publicWorkspaces.Items.Count > 0)
             {
                 // As with the private list, the first item is the fallback selection, and a match
-                // with the recorded Guid overrides it.
+                // with the recorded Guid replaces it.
                 this.publicWorkspaces.Items[0].Selected = true;
                 Guid lastSelectedWorkspace = new DefaultWorkspaceRecorder().Retrieve();
 
@@ -399,6 +401,7 @@ namespace Agilent.BELDEREX.Profile
                 {
                     if ((Guid)item.Tag == lastSelectedWorkspace)
                     {
+                        this.publicWorkspaces.Items[0].Selected = false;
                         item.Selected = true;
                         break;
                     }
@@ -487,10 +490,11 @@ namespace Agilent.BELDEREX.Profile
             if (this.myWorkspacesRB.Checked && this.myWorkspaces.Items.Count > 0)
             {
 				//Ensure that there is an item selected when it should be enabled.
-                if (this.myWorkspaces.SelectedItems.Count == 0) {
+                if (this.myWorkspaces.IsHandleCreated && this.myWorkspaces.SelectedItems.Count == 0) {
                     // An enabled list must always have a selection. continueButtonClick reads
                     // SelectedItems[0] without a count check, so an empty selection here would
-                    // throw there.
+                    // throw there. Before the list has a handle Mono counts no selection, and
+                    // UpdateViewContents has already selected one item.
                     this.myWorkspaces.Items[0].Selected = true;
                 }
 				//Ensure the selected item visible.
@@ -503,7 +507,7 @@ namespace Agilent.BELDEREX.Profile
             if (this.publicWorkspacesRB.Checked && this.publicWorkspaces.Items.Count > 0)
             {
 				//Ensure that there is an item selected when it should be enabled.
-                if (this.publicWorkspaces.SelectedItems.Count == 0) {
+                if (this.publicWorkspaces.IsHandleCreated && this.publicWorkspaces.SelectedItems.Count == 0) {
 					this.publicWorkspaces.Items[0].Selected = true;
 				}
 				//Ensure the selected item visible.

@@ -94,6 +94,23 @@ namespace Tests
         }
 
         [Fact]
+        public void W2_ContinueOpensTheRecordedWorkspaceWhenItIsNotFirstInTheStore()
+        {
+            Add("Mid");
+            Add("Alpha");
+            WorkspaceInfo zeta = Add("Zeta");
+            new DefaultWorkspaceRecorder().Record(zeta.ModuleId);
+            using (WorkspaceCoordinator coordinator = new WorkspaceCoordinator(store))
+            {
+                Control pane = coordinator.Gui;
+                Ui.Show(pane);
+                Assert.Single(Ui.Find<ListView>(pane, "myWorkspaces").SelectedItems);
+                Ui.Find<Button>(pane, "continueButton").PerformClick();
+                Assert.Equal(zeta.ModuleId, store.Current.ModuleId);
+            }
+        }
+
+        [Fact]
         public void W3_CreateAWorkspaceInTheManagePaneAndInTheWizardsSecondStep()
         {
             Add("A");
