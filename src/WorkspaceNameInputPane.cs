@@ -143,7 +143,8 @@ namespace Agilent.BELDEREX.Profile {
 
 			try {
 				// The new name is written into the caller's WorkspaceInfo before the change is
-				// tried, and stays there even when a clash is reported.
+				// tried; a clash puts the old name back.
+				string oldName = wsInfo.Name;
 				wsInfo.Name = answerText;
 				
 				try {
@@ -156,6 +157,7 @@ namespace Agilent.BELDEREX.Profile {
 					string dummy = conflict.ToString();
 					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						wsInfo.Name);
+					wsInfo.Name = oldName;
 					messageDialog.Notify(mess1);
 
 					return false;

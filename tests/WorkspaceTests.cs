@@ -215,6 +215,45 @@ namespace Tests
         }
 
         [Fact]
+        public void W4_ARefusedRenameKeepsTheOldNameSoSharingChangesWithoutAnError()
+        {
+            Add("Lab A");
+            Add("Lab B");
+            Add("Lab C");
+            using (WorkspaceCoordinator coordinator = new WorkspaceCoordinator(store))
+            {
+                Control pane = coordinator.Gui;
+                Ui.Show(pane);
+                string offered = null;
+                Ui.Modal(() => Ui.Find<Button>(pane, "manageWorkspaceButton").PerformClick(),
+                    editor =>
+                    {
+                        foreach (ListViewItem item in Ui.Find<ListView>(editor, "listView").Items) item.Selected = item.Text == "Lab A";
+                        Ui.Find<Button>(editor, "renameWorkspaceButton").PerformClick();
+                        Ui.Find<Button>(editor, "renameWorkspaceButton").PerformClick();
+                        Ui.Click(Ui.Find<CheckBox>(editor, "publicCB"));
+                        Ui.Find<Button>(editor, "closeButton").PerformClick();
+                    },
+                    rename =>
+                    {
+                        Type(rename, "Lab B");
+                        Ui.Find<Button>(rename, "buttonOK").PerformClick();
+                        Ui.Find<Button>(rename, "buttonCancel").PerformClick();
+                    },
+                    box => box.DialogResult = DialogResult.OK,
+                    again =>
+                    {
+                        offered = Ui.Find<Control>(again, "textBoxStringFieldInputName").Text;
+                        Ui.Find<Button>(again, "buttonCancel").PerformClick();
+                    },
+                    share => share.DialogResult = DialogResult.OK);
+                Assert.Equal("Lab A", offered);
+                WorkspaceInfo labA = Array.Find(store.GetOwnerWorkspaceCatalog(), w => w.Name == "Lab A");
+                Assert.False(labA.AccessControl);
+            }
+        }
+
+        [Fact]
         public void W5_AutoSelectionIsRecordedAndTheNextStartOpensTheLastWorkspace()
         {
             Add("A");
