@@ -96,8 +96,6 @@ namespace Agilent.BELDEREX.Profile
 			fs.ApplyTo(panelDiag);
 
 			ButtonTraits buttonTraits = new ButtonTraits();
-			buttonTraits.ApplyTo(buttonSelectAll);
-			buttonTraits.ApplyTo(buttonDeselAll);
 			buttonTraits.ApplyTo(buttonStart);
 
 			ListViewTraits traits = new ListViewTraits();
@@ -138,51 +136,6 @@ namespace Agilent.BELDEREX.Profile
 				listViewDiag.Items.Add(row);
 			}
 			listViewDiag.EndUpdate();
-			ArrangeButtons(CountChecked());
-		}
-
-		private int CountChecked()
-		{
-			int count = 0;
-			foreach (ListViewItem row in listViewDiag.Items)
-				if (row.Checked)
-					count++;
-			return count;
-		}
-
-		/// <summary>
-		/// Start needs at least one checked item.
-		/// </summary>
-		private void ArrangeButtons(int checkedCount)
-		{
-			buttonSelectAll.Enabled = checkedCount < listViewDiag.Items.Count;
-			buttonDeselAll.Enabled = checkedCount > 0;
-			buttonStart.Enabled = checkedCount > 0;
-		}
-
-		/// <summary>
-		/// ItemCheck fires before Checked changes, so the new state comes from e.NewValue.
-		/// </summary>
-		private void listViewDiagItemCheck(object sender, ItemCheckEventArgs e)
-		{
-			int count = CountChecked();
-			if (listViewDiag.Items[e.Index].Checked)
-				count--;
-			if (e.NewValue == CheckState.Checked)
-				count++;
-			ArrangeButtons(count);
-		}
-
-		private void buttonSelectAll_Click(object sender, EventArgs e)
-		{
-			foreach (ListViewItem row in listViewDiag.Items)
-				row.Checked = true;
-		}
-
-		private void buttonDeselAll_Click(object sender, EventArgs e)
-		{
-			foreach (ListViewItem row in listViewDiag.Items)
-				row.Checked = false;
 		}
 
 		private void buttonStart_Click(object sender, EventArgs e)
@@ -201,8 +154,6 @@ namespace Agilent.BELDEREX.Profile
 		{
 			bannerDiag.Text = ProfileMessageCatalog.GetString("MainFrameDiagTitle");
 			buttonStart.Text = ProfileMessageCatalog.GetString("MainFrameDiagTestStart");
-			buttonDeselAll.Text = ProfileMessageCatalog.GetString("DeselectAll");
-			buttonSelectAll.Text = ProfileMessageCatalog.GetString("SelectAll");
 			TestType.Text = ProfileMessageCatalog.GetString("MainFrameDiagTestItemCaption");
 			TestStatus.Text = ProfileMessageCatalog.GetString("SlotConfigurationColumnHeaderStatus");
 		}
@@ -215,8 +166,6 @@ namespace Agilent.BELDEREX.Profile
 
 		private Panel panelDiag;
 		private Button buttonStart;
-		private Button buttonDeselAll;
-		private Button buttonSelectAll;
 		private ListView listViewDiag;
 		private ColumnHeader EmptyForCb;
 		private ColumnHeader TestType;
@@ -232,8 +181,6 @@ namespace Agilent.BELDEREX.Profile
 		{
 			this.panelDiag = new System.Windows.Forms.Panel();
 			this.buttonStart = new System.Windows.Forms.Button();
-			this.buttonDeselAll = new System.Windows.Forms.Button();
-			this.buttonSelectAll = new System.Windows.Forms.Button();
 			this.listViewDiag = new System.Windows.Forms.ListView();
 			this.EmptyForCb = new System.Windows.Forms.ColumnHeader();
 			this.TestType = new System.Windows.Forms.ColumnHeader();
@@ -247,8 +194,6 @@ namespace Agilent.BELDEREX.Profile
 			this.panelDiag.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
 			this.panelDiag.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.panelDiag.Controls.Add(this.buttonStart);
-			this.panelDiag.Controls.Add(this.buttonDeselAll);
-			this.panelDiag.Controls.Add(this.buttonSelectAll);
 			this.panelDiag.Controls.Add(this.listViewDiag);
 			this.panelDiag.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.panelDiag.Location = new System.Drawing.Point(8, 32);
@@ -267,28 +212,6 @@ namespace Agilent.BELDEREX.Profile
 			this.buttonStart.Text = "&Start";
 			this.buttonStart.Click += new System.EventHandler(this.buttonStart_Click);
 			// 
-			// buttonDeselAll
-			// 
-			this.buttonDeselAll.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
-			this.buttonDeselAll.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.buttonDeselAll.Location = new System.Drawing.Point(594, 60);
-			this.buttonDeselAll.Name = "buttonDeselAll";
-			this.buttonDeselAll.Size = new System.Drawing.Size(80, 40);
-			this.buttonDeselAll.TabIndex = 2;
-			this.buttonDeselAll.Text = "deselect";
-			this.buttonDeselAll.Click += new System.EventHandler(this.buttonDeselAll_Click);
-			// 
-			// buttonSelectAll
-			// 
-			this.buttonSelectAll.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
-			this.buttonSelectAll.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.buttonSelectAll.Location = new System.Drawing.Point(594, 14);
-			this.buttonSelectAll.Name = "buttonSelectAll";
-			this.buttonSelectAll.Size = new System.Drawing.Size(80, 40);
-			this.buttonSelectAll.TabIndex = 1;
-			this.buttonSelectAll.Text = "all";
-			this.buttonSelectAll.Click += new System.EventHandler(this.buttonSelectAll_Click);
-			// 
 			// listViewDiag
 			// 
 			this.listViewDiag.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
@@ -306,7 +229,6 @@ namespace Agilent.BELDEREX.Profile
 			this.listViewDiag.Size = new System.Drawing.Size(578, 212);
 			this.listViewDiag.TabIndex = 0;
 			this.listViewDiag.View = System.Windows.Forms.View.Details;
-			this.listViewDiag.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.listViewDiagItemCheck);
 			// 
 			// EmptyForCb
 			// 

@@ -121,13 +121,24 @@ namespace Tests
         }
 
         [Fact]
-        public void C2_FullRangeIsKeptForAModuleWithAnAsuAndRefusedWithAMessageForOneWithout()
+        public void C2_FullRangeIsSetForAModuleWithAnAsuAndOfferedForNoneWithout()
         {
-            b1500.Calibration[0].Extended = true;
-            b1500.Calibration[2].Extended = true;
+            bool withoutAsu = true;
+            string shown = null;
+            Ui.Modal(coordinator.ShowGuiAsModal, window =>
+            {
+                ListView list = SmuList(window);
+                CheckBox box = Ui.Find<CheckBox>(window, "checkBoxFullRangeCalib");
+                list.Items[0].Selected = true;
+                Ui.Click(box);
+                shown = list.Items[0].SubItems[2].Text;
+                list.Items[2].Selected = true;
+                withoutAsu = box.Enabled;
+                Close(window);
+            });
+            Assert.False(withoutAsu);
             Assert.True(b1500.Calibration[0].Extended);
-            Assert.False(b1500.Calibration[2].Extended);
-            Assert.Throws<Agilent.BELDEREX.Nls.NlsException>(() => b1500.Calibration.ThrowRuntimeException());
+            Assert.Equal("On", shown);
         }
 
         [Fact]

@@ -16,21 +16,17 @@ namespace Agilent.BELDEREX.GuiModels
     public class ItemizerBase : IItemizer { }
 
     /// <summary>
-    /// The host's measurement indicator: while any Indicator asserts measurement, Measuring is true.
-    /// The host shows it and listens to Changed.
+    /// The host's measurement indicator, asserted by the mainframe diagnosis during its measurement LED
+    /// test. The stand-in only counts the assertions (Measuring is true while any is on); nothing shows it.
     /// </summary>
     public class Indicator : IDisposable
     {
         private static int asserting;
         private bool on;
 
-        public static event EventHandler Changed;
-
         public static bool Measuring { get { return asserting > 0; } }
 
-        public Indicator(Control owner) { Owner = owner; }
-
-        public Control Owner { get; private set; }
+        public Indicator(Control owner) { }
 
         public bool AssertingMeasurement
         {
@@ -40,8 +36,6 @@ namespace Agilent.BELDEREX.GuiModels
                 if (on == value) return;
                 on = value;
                 asserting += value ? 1 : -1;
-                EventHandler h = Changed;
-                if (h != null) h(this, EventArgs.Empty);
             }
         }
 
