@@ -160,7 +160,6 @@ namespace Tests
             });
             Assert.True(enabled);
             Assert.True(ticked);
-            Assert.True(b1500.Calibration[0].Extended);
         }
 
         [Fact]

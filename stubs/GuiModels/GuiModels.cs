@@ -16,28 +16,14 @@ namespace Agilent.BELDEREX.GuiModels
     public class ItemizerBase : IItemizer { }
 
     /// <summary>
-    /// The host's measurement indicator, asserted by the mainframe diagnosis during its measurement LED
-    /// test. The stand-in only counts the assertions (Measuring is true while any is on); nothing shows it.
+    /// The host's measurement indicator, turned on by the mainframe diagnosis during its measurement LED
+    /// test. The stand-in keeps the state only; nothing shows it.
     /// </summary>
     public class Indicator : IDisposable
     {
-        private static int asserting;
-        private bool on;
-
-        public static bool Measuring { get { return asserting > 0; } }
-
         public Indicator(Control owner) { }
 
-        public bool AssertingMeasurement
-        {
-            get { return on; }
-            set
-            {
-                if (on == value) return;
-                on = value;
-                asserting += value ? 1 : -1;
-            }
-        }
+        public bool AssertingMeasurement { get; set; }
 
         public void Dispose() { AssertingMeasurement = false; }
     }
