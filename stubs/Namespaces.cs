@@ -7,7 +7,6 @@ namespace Agilent.BELDEREX.DataModels.UserDefinedModel { internal static class N
 namespace Agilent.BELDEREX.DataModels.Utility { internal static class NamespaceMarker { } }
 namespace Agilent.BELDEREX.GuiModels.Auxiliary { internal static class NamespaceMarker { } }
 namespace Agilent.BELDEREX.Instrumentation.InterOpModels { internal static class NamespaceMarker { } }
-namespace Agilent.BELDEREX.Instrumentation.Models { internal static class NamespaceMarker { } }
 namespace Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Primitives.Composition { internal static class NamespaceMarker { } }
 namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.Composition { internal static class NamespaceMarker { } }
 namespace Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Primitives.Interop.Service { internal static class NamespaceMarker { } }

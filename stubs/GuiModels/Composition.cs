@@ -221,50 +221,21 @@ namespace Agilent.BELDEREX.GuiModels.Composition
         protected Label label_Caption;
         protected Panel basepanel;
 
-        public TitledParamEditPane()
+        public TitledParamEditPane() { AddCaption(this, out label_Caption, out basepanel); }
+
+        /// <summary>Adds the caption bar and, below it, the panel of a titled pane.</summary>
+        internal static void AddCaption(Control pane, out Label caption, out Panel panel)
         {
-            label_Caption = new Label();
-            label_Caption.Dock = DockStyle.Top;
-            label_Caption.Height = 22;
-            label_Caption.TextAlign = ContentAlignment.MiddleLeft;
-            label_Caption.Name = "label_Caption";
-            basepanel = new Panel();
-            basepanel.Dock = DockStyle.Fill;
-            basepanel.Name = "basepanel";
-            Controls.Add(basepanel);
-            Controls.Add(label_Caption);
-        }
-
-        /// <summary>Hands the itemizer to every field and IItemizing control in the pane.</summary>
-        public void SetItemizer(IItemizer itemizer) { Spread(this, itemizer, null); }
-
-        /// <summary>Hands the messenger to every field and IMessaging control in the pane.</summary>
-        public void SetMessenger(IMessenger messenger) { Spread(this, null, messenger); }
-
-        private static void Spread(Control parent, IItemizer itemizer, IMessenger messenger)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                FieldCoordinator f = FieldOf(c);
-                if (f != null)
-                {
-                    if (itemizer != null) f.Itemizer = itemizer;
-                    if (messenger != null) f.Messenger = messenger;
-                    continue;
-                }
-                if (itemizer != null && c is IItemizing) ((IItemizing)c).SetItemizer(itemizer);
-                else if (messenger != null && c is IMessaging) ((IMessaging)c).SetMessenger(messenger);
-                else Spread(c, itemizer, messenger);
-            }
-        }
-
-        private static FieldCoordinator FieldOf(Control c)
-        {
-            if (c is ComboBoxDescriptorField) return (FieldCoordinator)((ComboBoxDescriptorField)c).Coordinator;
-            if (c is ComboBoxStringField) return (FieldCoordinator)((ComboBoxStringField)c).Coordinator;
-            if (c is TextBoxNumericField) return (FieldCoordinator)((TextBoxNumericField)c).Coordinator;
-            if (c is TextBoxStringField) return (FieldCoordinator)((TextBoxStringField)c).Coordinator;
-            return null;
+            caption = new Label();
+            caption.Dock = DockStyle.Top;
+            caption.Height = 22;
+            caption.TextAlign = ContentAlignment.MiddleLeft;
+            caption.Name = "label_Caption";
+            panel = new Panel();
+            panel.Dock = DockStyle.Fill;
+            panel.Name = "basepanel";
+            pane.Controls.Add(panel);
+            pane.Controls.Add(caption);
         }
     }
 
@@ -285,22 +256,13 @@ namespace Agilent.BELDEREX.GuiModels.Composition
 
         public TitledParamCollectionEditPane()
         {
-            label_Caption = new Label();
-            label_Caption.Dock = DockStyle.Top;
-            label_Caption.Height = 22;
-            label_Caption.TextAlign = ContentAlignment.MiddleLeft;
-            label_Caption.Name = "label_Caption";
-            basepanel = new Panel();
-            basepanel.Dock = DockStyle.Fill;
-            basepanel.Name = "basepanel";
+            TitledParamEditPane.AddCaption(this, out label_Caption, out basepanel);
             button_Add = MakeButton("button_Add", "Add", 0);
             button_Delete = MakeButton("button_Delete", "Delete", 1);
             button_Up = MakeButton("button_Up", "Up", 2);
             button_Down = MakeButton("button_Down", "Down", 3);
             button_Up.Click += delegate { Sort(ParamEditSortEventArgs.Up); };
             button_Down.Click += delegate { Sort(ParamEditSortEventArgs.Down); };
-            Controls.Add(basepanel);
-            Controls.Add(label_Caption);
         }
 
         private Button MakeButton(string name, string text, int slot)

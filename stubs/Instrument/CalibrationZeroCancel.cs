@@ -88,7 +88,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
     public class SimZeroCancelItem : ISmuZeroCancelItem
     {
         private readonly IntegralQualifiedDouble[] offsets;
-        private readonly DescriptorSet integTimes = new DescriptorSet();
+        private readonly DescriptorSet integTimes = SimDescriptors.Of("Short", "Medium", "Long");
         private IDescriptor integTime;
         private bool measured;
 
@@ -97,7 +97,6 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             Target = new Descriptor(module.Name);
             offsets = new IntegralQualifiedDouble[ranges];
             for (int i = 0; i < ranges; i++) offsets[i] = new IntegralQualifiedDouble(0);
-            foreach (string name in new[] { "Short", "Medium", "Long" }) integTimes.Add(new Descriptor(name));
             integTime = integTimes[0];
         }
 

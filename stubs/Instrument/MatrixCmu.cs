@@ -136,15 +136,10 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             public string Path { get; set; }
 
             public IQualifiedDouble TriaxialLength { get { return triaxial; } set { triaxial = Pick(value, TriaxialLengths, "triaxial"); } }
-            public IQualifiedDouble[] TriaxialLengths { get { return Lengths(1.5, 3); } }
+            public IQualifiedDouble[] TriaxialLengths { get { return SimDescriptors.Values(1.5, 3); } }
             public IQualifiedDouble UserTriaxialLength { get { return userTriaxial; } set { userTriaxial = Pick(value, UserTriaxialLengths, "user triaxial"); } }
-            public IQualifiedDouble[] UserTriaxialLengths { get { return Lengths(0, 0.5, 1, 1.5, 2, 3); } }
-            public IQualifiedDouble UserCoaxialLength { get { return userCoaxial; } set { userCoaxial = Pick(value, Lengths(0, 0.2, 0.4, 0.6, 0.8, 1), "user coaxial"); } }
-
-            private static IQualifiedDouble[] Lengths(params double[] meters)
-            {
-                return Array.ConvertAll(meters, m => (IQualifiedDouble)new IntegralQualifiedDouble(m));
-            }
+            public IQualifiedDouble[] UserTriaxialLengths { get { return SimDescriptors.Values(0, 0.5, 1, 1.5, 2, 3); } }
+            public IQualifiedDouble UserCoaxialLength { get { return userCoaxial; } set { userCoaxial = Pick(value, SimDescriptors.Values(0, 0.2, 0.4, 0.6, 0.8, 1), "user coaxial"); } }
 
             private static IQualifiedDouble Pick(IQualifiedDouble value, IQualifiedDouble[] allowed, string what)
             {

@@ -19,7 +19,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
     /// <summary>A setting that takes one of a fixed set of choices and logs each change.</summary>
     public class SimChoice
     {
-        private readonly DescriptorSet choices = new DescriptorSet();
+        private readonly DescriptorSet choices;
         private readonly string what;
         private readonly Action<string> log;
         private IDescriptor value;
@@ -28,7 +28,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
         {
             this.what = what;
             this.log = log;
-            foreach (string name in names) choices.Add(new Descriptor(name));
+            choices = SimDescriptors.Of(names);
             value = choices[0];
         }
 

@@ -20,9 +20,9 @@ namespace Agilent.BELDEREX.Stubs.Instrument
         }
 
         public IQualifiedDouble VoltageSettingLimit { get { return voltage; } set { voltage = Check(value, MaxVoltage, "V"); } }
-        public IQualifiedDouble[] VoltageSettingLimits { get { return Values(40, 200, 1500, MaxVoltage); } }
+        public IQualifiedDouble[] VoltageSettingLimits { get { return SimDescriptors.Values(40, 200, 1500, MaxVoltage); } }
         public IQualifiedDouble CurrentSettingLimit { get { return current; } set { current = Check(value, MaxCurrent, "A"); } }
-        public IQualifiedDouble[] CurrentSettingLimits { get { return Values(0.1, 1, 20, MaxCurrent); } }
+        public IQualifiedDouble[] CurrentSettingLimits { get { return SimDescriptors.Values(0.1, 1, 20, MaxCurrent); } }
 
         /// <summary>Reads the applied limits back into the pending values.</summary>
         public void Query()
@@ -43,11 +43,6 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             if (value == null || !(value.Value > 0) || value.Value > max)
                 throw new NlsException("The limit must be above 0 " + unit + " and at most " + UnitPrefixConverter.ConvertToString(max, unit) + ".");
             return new IntegralQualifiedDouble(value.Value);
-        }
-
-        private static IQualifiedDouble[] Values(params double[] values)
-        {
-            return Array.ConvertAll(values, v => (IQualifiedDouble)new IntegralQualifiedDouble(v));
         }
     }
 }

@@ -5,7 +5,6 @@ using Agilent.BELDEREX.DataModels;
 using Agilent.BELDEREX.InterOpModels;
 using Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInterface;
 using Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Primitives.ServiceInterface;
-using Agilent.BELDEREX.Nls;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
 {

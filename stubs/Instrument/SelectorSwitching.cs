@@ -17,10 +17,9 @@ namespace Agilent.BELDEREX.Stubs.Instrument
         public SimSelectorSwitching(IEnumerable<SimModule> modules, Action<string> log)
         {
             this.log = log;
-            DescriptorSet units = new DescriptorSet();
-            units.Add(new Descriptor(NotUsed));
+            DescriptorSet units = SimDescriptors.Of(NotUsed);
             foreach (SimModule m in modules) if (m.IsSmu) units.Add(new Descriptor(m.Name));
-            DescriptorSet paths = new DescriptorSet(new IDescriptor[] { new Descriptor("Open"), new Descriptor("SMU"), new Descriptor("PG") });
+            DescriptorSet paths = SimDescriptors.Of("Open", "SMU", "PG");
             for (int ch = 1; ch <= 2; ch++) channels.Add(new SimSelectorChannel("Channel " + ch, units, paths));
         }
 
@@ -70,7 +69,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
         public IDescriptorSet SelectorSwitchings { get { return paths; } }
     }
 
-    /// <summary>Descriptor lookups shared by the simulated selector parts.</summary>
+    /// <summary>Descriptor lookups and value lists shared by the simulated instrument's parts.</summary>
     public static class SimDescriptors
     {
         /// <summary>The candidate of that name; an unknown choice is refused.</summary>
@@ -86,6 +85,11 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             DescriptorSet s = new DescriptorSet();
             foreach (string n in names) s.Add(new Descriptor(n));
             return s;
+        }
+
+        public static IQualifiedDouble[] Values(params double[] values)
+        {
+            return Array.ConvertAll(values, v => (IQualifiedDouble)new IntegralQualifiedDouble(v));
         }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in: simulated instrument — 4155C/4156C mainframe and unit diagnosis (configuration window area).
 using Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Functions.ServiceInterface;
 using Agilent.BELDEREX.Instrumentation.Models.Ag415xC.Primitives.ServiceInterface;
-using Agilent.BELDEREX.Logging.ServiceInterface;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
 {
@@ -12,8 +11,5 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 
         public IMainFrame MainFrame { get { return mainFrame ?? (mainFrame = new SimMainFrame(ModelName, "03.10", Log)); } }
         public IUnitDiagnosis UnitDiagnosis { get { return unitDiagnosis ?? (unitDiagnosis = new SimUnitDiagnosis(Modules, Log)); } }
-
-        /// <summary>A reader of the instrument's event log, from its first record.</summary>
-        public ILogReader OpenLogReader() { return new SimLogReader(log); }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in: simulated instrument — B1500A/B1505A mainframe, diagnosis, accessory and ASU (configuration window area).
 using Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInterface;
 using Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Primitives.ServiceInterface;
-using Agilent.BELDEREX.Logging.ServiceInterface;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
 {
@@ -27,8 +26,5 @@ namespace Agilent.BELDEREX.Stubs.Instrument
                 return asuMounting;
             }
         }
-
-        /// <summary>A reader of the instrument's event log, from its first record.</summary>
-        public ILogReader OpenLogReader() { return new SimLogReader(log); }
     }
 }

@@ -1,20 +1,13 @@
-// Stand-in: simulated instrument — B1500A/B1505A selectors, dual HCSMU and output limits (selector area).
+// Stand-in: simulated instrument — B1500A/B1505A module selector, dual HCSMU and output limits (selector area).
 using Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInterface;
-using Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
 {
     public partial class SimB1500A
     {
-        private SimSelectorSwitching selectorSwitching;
         private SimDualSmuConfiguration dualSmu;
         private SimN1258ASelectorSetControl n1258a;
         private SimSmuOutputSettingLimits limits;
-
-        public ISelectorSwitching SelectorSwitching
-        {
-            get { return selectorSwitching ?? (selectorSwitching = new SimSelectorSwitching(Modules, Log)); }
-        }
 
         public IDualSmuConfigurationControl DualSmuConfiguration
         {

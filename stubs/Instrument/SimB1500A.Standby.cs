@@ -1,25 +1,17 @@
-// Stand-in: simulated instrument — B1500A/B1505A standby channels (standby area).
+// Stand-in: simulated instrument — which B1500A/B1505A SMUs can stand by (standby area).
 using System;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
 using Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInterface;
-using Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
 {
     public partial class SimB1500A
     {
-        private SimStandbyChannelControl standby;
-
-        public IStandbyChannelControl StandbyChannelControl
-        {
-            get { return standby ?? (standby = new SimStandbyChannelControl(() => Modules, CanStandby, Log)); }
-        }
-
         /// <summary>
         /// B1505A: an SMU of a kind the module selector switches (HCSMU, HVSMU) cannot stand by.
         /// B1500A: an SMU whose ASU has its I/O path set to AUX cannot stand by.
         /// </summary>
-        private bool CanStandby(SimModule module)
+        protected override bool CanStandby(SimModule module)
         {
             if (model == SpaModel.AgB1505A)
                 return module.Kind != ModuleKind.HCSMU && module.Kind != ModuleKind.HVSMU;

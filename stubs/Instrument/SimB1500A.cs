@@ -5,15 +5,12 @@ using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
 {
-    public partial class SimB1500A : IAgB1500AConfiguration
+    public partial class SimB1500A : SimInstrument, IAgB1500AConfiguration
     {
-        private readonly SpaModel model;
-
-        public SimB1500A(SpaModel model)
+        public SimB1500A(SpaModel model) : base(model)
         {
             if (model != SpaModel.AgB1500A && model != SpaModel.AgB1505A)
                 throw new ArgumentException("not a B1500A or B1505A: " + model, "model");
-            this.model = model;
             Modules = model == SpaModel.AgB1500A
                 ? new List<SimModule>
                 {
@@ -34,17 +31,6 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             Log(ModelName + " started with " + Modules.Count + " modules.");
         }
 
-        public List<SimModule> Modules { get; private set; }
-
-        private readonly SimLog log = new SimLog();
-
-        /// <summary>Appends a record to the instrument's event log.</summary>
-        public void Log(string message) { log.Add(message); }
-
-        public Logging.ServiceInterface.LogRecord[] LogRecords { get { return log.ToArray(); } }
-
         public string ModelName { get { return model == SpaModel.AgB1500A ? "B1500A" : "B1505A"; } }
-
-        public SpaModel QuerySpaModel() { return model; }
     }
 }

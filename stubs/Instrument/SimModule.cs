@@ -1,11 +1,55 @@
-// Stand-in: simulated instrument — the modules in its slots and its in-memory event log.
+// Stand-in: simulated instrument — what every model shares, the modules in its slots and its in-memory event log.
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
+using Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface;
 using Agilent.BELDEREX.Logging.ServiceInterface;
 
 namespace Agilent.BELDEREX.Stubs.Instrument
 {
+    /// <summary>What SimB1500A and Sim415x share: the model, the modules, the log, calibration, selector switching and standby channels.</summary>
+    public abstract class SimInstrument
+    {
+        protected readonly SpaModel model;
+        private readonly SimLog log = new SimLog();
+        private SimCalibration calibration;
+        private SimSelectorSwitching selectorSwitching;
+        private SimStandbyChannelControl standby;
+
+        protected SimInstrument(SpaModel model) { this.model = model; }
+
+        public List<SimModule> Modules { get; protected set; }
+
+        /// <summary>Appends a record to the instrument's event log.</summary>
+        public void Log(string message) { log.Add(message); }
+
+        public LogRecord[] LogRecords { get { return log.ToArray(); } }
+
+        /// <summary>A reader of the instrument's event log, from its first record.</summary>
+        public ILogReader OpenLogReader() { return new SimLogReader(log); }
+
+        public SpaModel QuerySpaModel() { return model; }
+
+        public ICalibration Calibration { get { return calibration ?? (calibration = new SimCalibration(Modules, Log)); } }
+
+        /// <summary>The periodic calibration that asks the user when it is due (same state as Calibration.Automation).</summary>
+        public IRegularCalibration RegularCalibration { get { return ((SimCalibration)Calibration).Regular; } }
+
+        public ISelectorSwitching SelectorSwitching
+        {
+            get { return selectorSwitching ?? (selectorSwitching = new SimSelectorSwitching(Modules, Log)); }
+        }
+
+        public IStandbyChannelControl StandbyChannelControl
+        {
+            get { return standby ?? (standby = new SimStandbyChannelControl(() => Modules, CanStandby, Log)); }
+        }
+
+        /// <summary>Whether a module can stand by; every SMU of a 4155C/4156C can.</summary>
+        protected virtual bool CanStandby(SimModule module) { return true; }
+    }
+
     public enum ModuleKind { MPSMU, HRSMU, HCSMU, HVSMU, CMU }
 
     /// <summary>A module in a slot, e.g. slot 1, "B1517A", HRSMU; HasAsu when an ASU is connected to it.</summary>

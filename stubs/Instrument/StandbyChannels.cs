@@ -198,7 +198,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 
         public IQualifiedDouble[] Sources
         {
-            get { return new IQualifiedDouble[] { new IntegralQualifiedDouble(-SourceMax), new IntegralQualifiedDouble(0), new IntegralQualifiedDouble(SourceMax) }; }
+            get { return SimDescriptors.Values(-SourceMax, 0, SourceMax); }
         }
 
         public string SourceUnit { get { return VoltageSource ? "V" : "A"; } }
@@ -216,7 +216,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
 
         public IQualifiedDouble[] Compliances
         {
-            get { return new IQualifiedDouble[] { new IntegralQualifiedDouble(ComplianceMax / 100), new IntegralQualifiedDouble(ComplianceMax) }; }
+            get { return SimDescriptors.Values(ComplianceMax / 100, ComplianceMax); }
         }
 
         public string ComplianceUnit { get { return VoltageSource ? "A" : "V"; } }

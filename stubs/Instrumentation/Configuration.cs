@@ -57,17 +57,11 @@ namespace Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface
 namespace Agilent.BELDEREX.Instrumentation.Bus.ServiceInterface
 {
     /// <summary>A failure talking to an instrument on the bus.</summary>
-    public class GenericException : Exception
-    {
-        public GenericException(string message) : base(message) { }
-    }
+    public class GenericException : Exception { }
 }
 
 namespace Agilent.BELDEREX.Instrumentation.Models.Spa.Primitives.ServiceInterface
 {
     /// <summary>Thrown by an operation that needs the instrument while it is offline.</summary>
-    public class OfflineOperationException : Exception
-    {
-        public OfflineOperationException() : base("The instrument is offline.") { }
-    }
+    public class OfflineOperationException : Exception { }
 }
