@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
-using Agilent.BELDEREX.Instrumentation.Models.Spa.Functions.ServiceInterface;
 using Agilent.BELDEREX.Logging.ServiceInterface;
 using Agilent.BELDEREX.Profile;
 using Agilent.BELDEREX.Stubs.Instrument;
@@ -52,8 +51,7 @@ namespace Host
         {
             if (configuration == null)
             {
-                ILogReader logReader = instrument is SimB1500A
-                    ? ((SimB1500A)instrument).OpenLogReader() : ((Sim415x)instrument).OpenLogReader();
+                ILogReader logReader = ((SimInstrument)instrument).OpenLogReader();
                 configuration = new OnlineConfigurationCoordinatorProviderSet().Create(instrument, logReader);
                 configuration.CommunicationErrorOccurred += ShowCommunicationError;
             }
@@ -95,10 +93,7 @@ namespace Host
         /// <summary>Asks whether to run the due periodic calibration now (Yes / Skip / No).</summary>
         private void OpenAutoCalibrationPrompt(object sender, EventArgs e)
         {
-            SimB1500A b1500 = instrument as SimB1500A;
-            IRegularCalibration regular =
-                b1500 != null ? b1500.RegularCalibration : ((Sim415x)instrument).RegularCalibration;
-            using (AutoCalibrationCoordinator prompt = new AutoCalibrationCoordinator(regular))
+            using (AutoCalibrationCoordinator prompt = new AutoCalibrationCoordinator(((SimInstrument)instrument).RegularCalibration))
                 prompt.ShowGuiAsModal();
         }
 

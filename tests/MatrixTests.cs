@@ -33,7 +33,7 @@ namespace Tests
         {
             instrument = Host.MainWindow.CreateInstrument(model);
             coordinator = new OnlineConfigurationCoordinatorProviderSet().Create(instrument,
-                instrument is SimB1500A ? ((SimB1500A)instrument).OpenLogReader() : ((Sim415x)instrument).OpenLogReader());
+                ((SimInstrument)instrument).OpenLogReader());
             // Message boxes are answered with `answer` and their texts kept.
             boxes = new Timer { Interval = 50 };
             boxes.Tick += delegate
@@ -104,7 +104,7 @@ namespace Tests
             SimMatrixDevice device = Matrix.Found;
             Assert.Equal(new[] { smu, smu, "Open" }, device.Resources.Take(3));
             Assert.True(device.Coupled[0]);
-            Assert.Contains((instrument is SimB1500A ? ((SimB1500A)instrument).LogRecords : ((Sim415x)instrument).LogRecords), r => r.NlsMessageValue == "Switching matrix " + matrix + " self test: PASS.");
+            Assert.Contains(((SimInstrument)instrument).LogRecords, r => r.NlsMessageValue == "Switching matrix " + matrix + " self test: PASS.");
         }
 
         [Fact]

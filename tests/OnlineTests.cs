@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Agilent.BELDEREX.GuiModels;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
-using Agilent.BELDEREX.Logging.ServiceInterface;
 using Agilent.BELDEREX.Profile;
 using Agilent.BELDEREX.Stubs.Instrument;
 using Xunit;
@@ -27,9 +26,7 @@ namespace Tests
         /// <summary>Makes the coordinator as the host does, with a reader of the instrument's log.</summary>
         private void Open(IConfiguration instrument)
         {
-            ILogReader reader = instrument is SimB1500A
-                ? ((SimB1500A)instrument).OpenLogReader() : ((Sim415x)instrument).OpenLogReader();
-            coordinator = new OnlineConfigurationCoordinatorProviderSet().Create(instrument, reader);
+            coordinator = new OnlineConfigurationCoordinatorProviderSet().Create(instrument, ((SimInstrument)instrument).OpenLogReader());
         }
 
         /// <summary>Shows the window modally; step works in it, then Close is pressed, which must end the dialog.</summary>

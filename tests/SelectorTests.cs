@@ -31,14 +31,12 @@ namespace Tests
 
         private static IOnlineConfigurationCoordinator Open(IConfiguration sim)
         {
-            SimB1500A b = sim as SimB1500A;
-            return new OnlineConfigurationCoordinatorProviderSet().Create(sim, b != null ? b.OpenLogReader() : ((Sim415x)sim).OpenLogReader());
+            return new OnlineConfigurationCoordinatorProviderSet().Create(sim, ((SimInstrument)sim).OpenLogReader());
         }
 
         private static string LastLog(IConfiguration sim)
         {
-            SimB1500A b = sim as SimB1500A;
-            return (b != null ? b.LogRecords : ((Sim415x)sim).LogRecords).Last().NlsMessageValue;
+            return ((SimInstrument)sim).LogRecords.Last().NlsMessageValue;
         }
 
         private static ComboBoxDescriptorField Combo(Control root, string name, int index = 0)

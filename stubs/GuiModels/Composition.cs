@@ -223,6 +223,38 @@ namespace Agilent.BELDEREX.GuiModels.Composition
 
         public TitledParamEditPane() { AddCaption(this, out label_Caption, out basepanel); }
 
+        /// <summary>Hands the itemizer to every field and IItemizing control in the pane.</summary>
+        public void SetItemizer(IItemizer itemizer) { Spread(this, itemizer, null); }
+
+        /// <summary>Hands the messenger to every field and IMessaging control in the pane.</summary>
+        public void SetMessenger(IMessenger messenger) { Spread(this, null, messenger); }
+
+        private static void Spread(Control parent, IItemizer itemizer, IMessenger messenger)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                FieldCoordinator f = FieldOf(c);
+                if (f != null)
+                {
+                    if (itemizer != null) f.Itemizer = itemizer;
+                    if (messenger != null) f.Messenger = messenger;
+                    continue;
+                }
+                if (itemizer != null && c is IItemizing) ((IItemizing)c).SetItemizer(itemizer);
+                else if (messenger != null && c is IMessaging) ((IMessaging)c).SetMessenger(messenger);
+                else Spread(c, itemizer, messenger);
+            }
+        }
+
+        private static FieldCoordinator FieldOf(Control c)
+        {
+            if (c is ComboBoxDescriptorField) return (FieldCoordinator)((ComboBoxDescriptorField)c).Coordinator;
+            if (c is ComboBoxStringField) return (FieldCoordinator)((ComboBoxStringField)c).Coordinator;
+            if (c is TextBoxNumericField) return (FieldCoordinator)((TextBoxNumericField)c).Coordinator;
+            if (c is TextBoxStringField) return (FieldCoordinator)((TextBoxStringField)c).Coordinator;
+            return null;
+        }
+
         /// <summary>Adds the caption bar and, below it, the panel of a titled pane.</summary>
         internal static void AddCaption(Control pane, out Label caption, out Panel panel)
         {
