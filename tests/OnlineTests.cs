@@ -108,10 +108,13 @@ namespace Tests
             Assert.Equal("60 Hz", b1500a.MainFrame.LineFrequency.Name);
         }
 
-        [Fact]
-        public void O2_AfterMainframeInformationTheWindowShowsTheMarkedTabsPage()
+        [Theory]
+        [InlineData("B1500A")]
+        [InlineData("B1505A")]
+        [InlineData("4155C")]
+        public void O2_AfterMainframeInformationTheWindowShowsTheMarkedTabsPage(string model)
         {
-            Open(b1500a);
+            Open(Host.MainWindow.CreateInstrument(model));
             Show(f => SelectTab(f, "tabPageModules"));
             Show(f => { }, true);
             List<string> seen = new List<string>();
