@@ -292,13 +292,13 @@ namespace Agilent.BELDEREX.Profile {
 
 
 		/// <summary>
-		/// isPrivate true shows the shared/"false" label text, matching the inverted mapping in
+		/// isPrivate true shows the private/"true" label text, the same mapping as in
 		/// HandleCheckBoxStatus.
 		/// </summary>
 		private void ToggleCheckBoxOperation( bool isPrivate ) {
 			if( listView.SelectedItems.Count > 0 ) {
 				this.publicCB.Checked = !isPrivate;
-				listView.SelectedItems[ 0 ].SubItems[ 1 ].Text = (isPrivate) ? this.stringAcControlFalse : this.stringAcControlTrue;
+				listView.SelectedItems[ 0 ].SubItems[ 1 ].Text = (isPrivate) ? this.stringAcControlTrue : this.stringAcControlFalse;
 			}
 		}
 

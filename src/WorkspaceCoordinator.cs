@@ -190,6 +190,7 @@ namespace Agilent.BELDEREX.Profile {
 		}
 
 		private void ClearAutoSelection() {
+			isAutoSelection = false;
 			if( userPreference.AutoWorkspaceSelection ) {
 				// Written directly so the controller's auto-selection state is not read back into
 				// the preference.

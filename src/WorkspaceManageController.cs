@@ -90,7 +90,9 @@ namespace Agilent.BELDEREX.Profile
         {
             if (disposing)
             {
-                // The controller is disposed before the pane it drives.
+                // The controller is disposed before the pane it drives, so it stops listening to it.
+                pane.ClickedContinue -= this.clickedContinue;
+                pane.ClickedOption -= this.clickedOption;
                 this.attributeController.Dispose();
                 this.attributePane.Dispose();
             }

@@ -40,10 +40,11 @@ namespace Agilent.BELDEREX.Profile {
 
 			this.wsInfo = argWs;
 			this.operationType = argOpeType;
+			this.workspaceProcessed = false;
 			form.ShowGuiWsOperation(wsInfo.Name, operationType);
 
-			// ShowGuiWsOperation blocks in ShowDialog until OK or Cancel closes the form, so the
-			// flag read here is already set by the handlers.
+			// ShowGuiWsOperation blocks in ShowDialog until the form closes, so the flag read here
+			// is true only when OK completed the operation.
 			return workspaceProcessed;
 		}
 

@@ -122,6 +122,12 @@ namespace Agilent.BELDEREX.Profile {
 
 					return false;
 				}
+				catch {
+					// Any other failure also removes the temporary workspace; the error is shown below.
+					workspaceManagement.CloseCurrentWorkspace();
+					workspaceManagement.RemoveWorkspace(newWorkspaceInfo.ModuleId);
+					throw;
+				}
 
 
 			}

@@ -187,6 +187,10 @@ namespace Tests
                         Ui.Find<Button>(editor, "duplicateWorkspaceButton").PerformClick();
                         select(editor, "D");
                         Ui.Click(Ui.Find<CheckBox>(editor, "publicCB"));
+                        select(editor, "D");
+                        ((WorkspaceAttributePane)editor).ToggleCheckBox(false);
+                        Assert.Equal(ProfileMessageCatalog.GetString("WorkspaceAccessControlFalse"),
+                            Ui.Find<ListView>(editor, "listView").SelectedItems[0].SubItems[1].Text);
                         select(editor, "B");
                         Ui.Find<Button>(editor, "deleteWorkspaceButton").PerformClick();
                         Ui.Find<Button>(editor, "closeButton").PerformClick();
