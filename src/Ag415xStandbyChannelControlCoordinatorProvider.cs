@@ -24,8 +24,7 @@ namespace Agilent.BELDEREX.Profile
 			{
 				return null;
 			}
-			// The coordinator is built on the configuration's own StandbyChannelControl object.
-			return new StandbyChannelControlCoordinator(config.StandbyChannelControl);
+			return new Ag415xStandbyChannelControlCoordinator();
 		}
 	}
 }

@@ -23,6 +23,8 @@ namespace Agilent.BELDEREX.Profile
                 += new ControlEventHandler(editors_EditorAdded);
             this.editors.ControlRemoved
                 += new ControlEventHandler(editors_EditorRemoved);
+            this.editors.Resize
+                += new EventHandler(editors_Resize);
         }
 
         public IStandbyChannelParamEditorCollection Editors

@@ -179,11 +179,11 @@ namespace Agilent.BELDEREX.Profile
         /// </summary>
         public void Clear()
         {
-            // Disposal removes each control from Controls during this loop, and the Clear call
-            // afterwards covers any control still left.
-            foreach (Control control in this.Controls)
+            // Disposal removes each control from Controls, so the loop runs from the last one, and
+            // the Clear call afterwards covers any control still left.
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
             {
-                control.Dispose();
+                this.Controls[i].Dispose();
             }
             this.Controls.Clear();
         }

@@ -44,8 +44,7 @@ namespace Tests
                 coordinator.ConformTo(instrument.QuerySpaModel());
                 coordinator.SetIndicator(indicator);
                 coordinator.SetMessenger(new Recorder(notified));
-                control = model.StartsWith("415") ? ((IAg415xConfiguration)instrument).StandbyChannelControl
-                    : ((IAgB1500AConfiguration)instrument).StandbyChannelControl;
+                control = ((IAgB1500AConfiguration)instrument).StandbyChannelControl;
             }
             Ui.Modal(coordinator.ShowGuiAsModal, form =>
             {
@@ -83,6 +82,26 @@ namespace Tests
             Assert.Equal(0.02, a.Source.Value, 9);
             Assert.Equal(5, a.Compliance.Value, 9);
             Assert.Empty(notified);
+        }
+
+        [Fact]
+        public void S1_ClearDisposesEveryRow()
+        {
+            Open("B1500A", form =>
+            {
+                StandbyChannelParamEditorCollection editors = Ui.Find<StandbyChannelParamEditorCollection>(form, "editors");
+                Control[] rows = editors.Controls.Cast<Control>().ToArray();
+                editors.Clear();
+                Assert.All(rows, row => Assert.True(row.IsDisposed));
+            });
+        }
+
+        [Fact]
+        public void S1_A415xGetsItsOwnCoordinatorWithoutStandby()
+        {
+            coordinator = new StandbyChannelControlCoordinatorProviderSet().Create(Host.MainWindow.CreateInstrument("4155C"));
+            Assert.IsType<Ag415xStandbyChannelControlCoordinator>(coordinator);
+            Assert.Equal(StandbyStates.Off, coordinator.State);
         }
 
         [Fact]
@@ -194,7 +213,7 @@ namespace Tests
         [Fact]
         public void OutOfRangeSourceIsRefusedAndReported()
         {
-            Open("4156C", form => Field<TextBoxNumericField>(form, 0, "textBox_Source").Text = "150");
+            Open("B1500A", form => Field<TextBoxNumericField>(form, 0, "textBox_Source").Text = "150");
             Assert.Equal(0, control.Definition[0].Source.Value);
             Assert.Contains("out of range", Assert.Single(notified).Message);
         }

@@ -46,7 +46,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             get { return standby ?? (standby = new SimStandbyChannelControl(() => Modules, CanStandby, Log)); }
         }
 
-        /// <summary>Whether a module can stand by; every SMU of a 4155C/4156C can.</summary>
+        /// <summary>Whether a module can stand by; SimB1500A decides per model.</summary>
         protected virtual bool CanStandby(SimModule module) { return true; }
     }
 

@@ -50,7 +50,6 @@ namespace Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface
         IMatrixConfiguration MatrixConfiguration { get; }
         ISelectorSwitching SelectorSwitching { get; }
         ICalibration Calibration { get; }
-        IStandbyChannelControl StandbyChannelControl { get; }
     }
 }
 
