@@ -262,12 +262,18 @@ namespace Agilent.BELDEREX.Profile {
 			this.SetEnabled(this.smuCalibPane, true);
 			this.SetEnabled(this.smuZeroCancelPane, true);
 			this.SetEnabled(this.cmuCalibPane, true);
+			foreach (CmuCalibrationPane pane in this.cmuCalibPaneAdditional) {
+				this.SetEnabled(pane, true);
+			}
 		}
 
 		private void DisableOperations () {
 			this.SetEnabled(this.smuCalibPane, false);
 			this.SetEnabled(this.smuZeroCancelPane, false);
 			this.SetEnabled(this.cmuCalibPane, false);
+			foreach (CmuCalibrationPane pane in this.cmuCalibPaneAdditional) {
+				this.SetEnabled(pane, false);
+			}
 		}
 
 		private void SetEnabled (Control control, bool value) {

@@ -267,6 +267,29 @@ namespace Tests
             Assert.False(cmu.ShortCorrection.Applicable);
         }
 
+        [Fact]
+        public void C5_StandbyLocksAndFreesTheCorrectionTabOfEachCmu()
+        {
+            SimB1500A twoCmus = new SimB1500A(SpaModel.AgB1500A);
+            twoCmus.Modules.Add(new SimModule(6, "B1520A", ModuleKind.CMU));
+            bool[] locked = null, freed = null;
+            using (ICalibrationCoordinator c = new CalibrationCoordinatorProviderSet().Create(twoCmus))
+            {
+                c.SetOperability(false);
+                Ui.Modal(c.ShowGuiAsModal, window =>
+                {
+                    TabControl tabs = Ui.Find<TabControl>(window, "tabControlCalibration");
+                    Func<bool[]> enabled = () => new[] { tabs.TabPages[2].Controls[0].Enabled, tabs.TabPages[3].Controls[0].Enabled };
+                    locked = enabled();
+                    c.SetOperability(true);
+                    freed = enabled();
+                    Close(window);
+                });
+            }
+            Assert.Equal(new[] { false, false }, locked);
+            Assert.Equal(new[] { true, true }, freed);
+        }
+
         private static void Options(Form window) { Ui.Find<Button>(window, "buttonOptions").PerformClick(); }
 
         [Fact]
