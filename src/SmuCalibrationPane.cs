@@ -157,16 +157,15 @@ namespace Agilent.BELDEREX.Profile
 		
 		public bool AutoCalibrationCbCheck
 		{
-			// Checked is set directly; the auto calibration box has AutoCheck off, so clicking it
-			// only raises DoChangeRegularCalibButton and its state changes only through this
-			// setter.
-			set{ CheckCb( checkBoxRegularCalib , value ); }
+			// The auto calibration box has AutoCheck off, so clicking it only raises
+			// DoChangeRegularCalibButton and its state changes only through this setter.
+			set{ checkCb( checkBoxRegularCalib , value ); }
 			get{ return checkBoxRegularCalib.Checked; }
 		}
 
 		public bool FullRangeCalibrationCbCheck
 		{
-			set{ CheckCb( checkBoxFullRangeCalib , value ); }
+			set{ checkCb( checkBoxFullRangeCalib , value ); }
 			get{ return checkBoxFullRangeCalib.Checked; }
 		}
 
@@ -178,7 +177,7 @@ namespace Agilent.BELDEREX.Profile
 
 		public bool ListViewSlotsSwitch
 		{
-			set { EnableListViewSlots( value ); }
+			set { enableListViewSlots( value ); }
 			get { return listViewSlots.Enabled; }
 		}
 
@@ -256,12 +255,11 @@ namespace Agilent.BELDEREX.Profile
 				selectedIndex = listViewSlots.SelectedIndices[ 0 ];
 			}
 			items.Refresh( argCalibration );
-			if ( selectedIndex > -1 )
+			if ( selectedIndex > -1 && selectedIndex < listViewSlots.Items.Count )
 			{
 				// The Refresh call below clears and rebuilds every row, which drops the selection,
 				// so the saved index has to be applied after it; setting it first would be lost.
-				// This assumes the refreshed list has at least selectedIndex + 1 rows, for example
-				// a saved index of 3 needs four or more items.
+				// A saved index past the refreshed rows selects nothing.
 				listViewSlots.Items[ selectedIndex ].Selected = true; // Be careful to the order. This must be placed after items.Refresh
 			}
 		}

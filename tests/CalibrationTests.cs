@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Threading;
 using System.Windows.Forms;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
 using Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInterface;
@@ -160,6 +162,43 @@ namespace Tests
             });
             Assert.True(enabled);
             Assert.True(ticked);
+        }
+
+        [Fact]
+        public void C2_ARefreshWithFewerModulesThanTheHighlightedRowListsThemAll()
+        {
+            SimB1500A twoSmus = new SimB1500A(SpaModel.AgB1500A);
+            twoSmus.Modules.RemoveRange(2, 2);
+            SmuCalibrationPane pane = new SmuCalibrationPane();
+            Ui.Show(pane);
+            pane.Refresh(b1500.Calibration);
+            ListView list = Ui.Find<ListView>(pane, "listViewSlots");
+            list.Items[3].Selected = true;
+            pane.Refresh(twoSmus.Calibration);
+            Assert.Equal(2, list.Items.Count);
+        }
+
+        [Fact]
+        public void C2_SwitchesSetOnAWorkerThreadChangeTheControlsOnTheWindowsThread()
+        {
+            SmuCalibrationPane pane = new SmuCalibrationPane();
+            Ui.Show(pane);
+            List<int> threads = new List<int>();
+            EventHandler record = delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+            Ui.Find<CheckBox>(pane, "checkBoxRegularCalib").CheckedChanged += record;
+            Ui.Find<CheckBox>(pane, "checkBoxFullRangeCalib").CheckedChanged += record;
+            pane.ListViewSelectedIndexChanged += delegate { record(null, EventArgs.Empty); };
+            Exception failure = null;
+            Thread worker = new Thread(() =>
+            {
+                try { pane.AutoCalibrationCbCheck = true; pane.FullRangeCalibrationCbCheck = true; pane.ListViewSlotsSwitch = false; }
+                catch (Exception e) { failure = e; }
+            });
+            worker.Start();
+            Pump(() => !worker.IsAlive);
+            Assert.Null(failure);
+            int ui = Thread.CurrentThread.ManagedThreadId;
+            Assert.Equal(new[] { ui, ui, ui }, threads);
         }
 
         [Fact]
