@@ -461,9 +461,8 @@ namespace Agilent.BELDEREX.Profile
                 {
                     IAsHrSmuIOffsetCancelItem asItem = item as IAsHrSmuIOffsetCancelItem;
                     // Columns are blank, target name, full-range flag, then the 1nA, 100pA, 10pA
-                    // and 1pA offsets. When the 1pA range is omitted its cell stays empty but its
-                    // state is still computed from Offset1pARange, so an empty cell can still be
-                    // flagged.
+                    // and 1pA offsets. When the 1pA range is omitted its cell stays empty and its
+                    // state is Normal.
                     this.contents = new string[]{string.Empty,
 												     asItem.Target.Name,
 												     asItem.Omitting1pARange ? TextFullRangeOff : TextFullRangeOn,
@@ -480,7 +479,7 @@ namespace Agilent.BELDEREX.Profile
 													   this.GetValueState(asItem.Offset1nARange),
 													   this.GetValueState(asItem.Offset100pARange),
 													   this.GetValueState(asItem.Offset10pARange),
-													   this.GetValueState(asItem.Offset1pARange)};
+													   asItem.Omitting1pARange ? ValueStates.Normal : this.GetValueState(asItem.Offset1pARange)};
                 }
                 else if (item is IHrSmuIOffsetCancelItem)
                 {
