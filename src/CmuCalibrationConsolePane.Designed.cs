@@ -96,7 +96,7 @@ namespace Agilent.BELDEREX.Profile {
 			// 
 			// buttonMeasure
 			// 
-			this.buttonMeasure.AccessibleRole = System.Windows.Forms.AccessibleRole.TitleBar;
+			this.buttonMeasure.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.buttonMeasure.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.buttonMeasure.Location = new System.Drawing.Point(244, 12);
 			this.buttonMeasure.Name = "buttonMeasure";
