@@ -59,13 +59,13 @@ namespace Agilent.BELDEREX.Profile
 
 		public void AssignReference(TwoElementsModelSelectParameter argParameter)
 		{
-			this.parameter = argParameter;
-			// With no parameter the proxies are never bound, so the fields stay unconnected.
-			if (this.parameter == null)
+			// A null parameter is refused; the fields stay bound to the earlier one, if any.
+			if (argParameter == null)
 			{
 				this.messageDialog.Notify("Invalid Parameter");
 				return;
 			}
+			this.parameter = argParameter;
 
 			this.comboBoxModelType.Coordinator.Proxy = new DescriptorProxy(
 				new DescriptorProxy.SetValueMethod(this.SetModelType),
