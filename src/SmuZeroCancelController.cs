@@ -212,6 +212,13 @@ namespace Agilent.BELDEREX.Profile {
 					// With multiple selection only the first selected item drives the integration
 					// time and full-range controls.
 					this.selectedItem = this.availableItems[selectedIndices[0]];
+					// The references to the previous selection's integration times are released first.
+					if (null != this.integTimesRef) {
+						this.integTimesRef.Dispose();
+					}
+					if (null != this.integTimeRefs) {
+						AutoRef.DisposeArray(this.integTimeRefs);
+					}
 					this.integTimesRef = new AutoRef(this.selectedItem.IntegTimes);
 					IDescriptor[] integTimes = this.selectedItem.IntegTimes.ToArray();
 					this.integTimeRefs = AutoRef.CreateArray(integTimes);
