@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Threading;
 using System.Windows.Forms;
 using Agilent.BELDEREX.Instrumentation.Configuration.ServiceInterface;
 using Agilent.BELDEREX.Instrumentation.Models.AgB1500A.Functions.ServiceInterface;
@@ -163,6 +165,43 @@ namespace Tests
         }
 
         [Fact]
+        public void C2_ARefreshWithFewerModulesThanTheHighlightedRowListsThemAll()
+        {
+            SimB1500A twoSmus = new SimB1500A(SpaModel.AgB1500A);
+            twoSmus.Modules.RemoveRange(2, 2);
+            SmuCalibrationPane pane = new SmuCalibrationPane();
+            Ui.Show(pane);
+            pane.Refresh(b1500.Calibration);
+            ListView list = Ui.Find<ListView>(pane, "listViewSlots");
+            list.Items[3].Selected = true;
+            pane.Refresh(twoSmus.Calibration);
+            Assert.Equal(2, list.Items.Count);
+        }
+
+        [Fact]
+        public void C2_SwitchesSetOnAWorkerThreadChangeTheControlsOnTheWindowsThread()
+        {
+            SmuCalibrationPane pane = new SmuCalibrationPane();
+            Ui.Show(pane);
+            List<int> threads = new List<int>();
+            EventHandler record = delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+            Ui.Find<CheckBox>(pane, "checkBoxRegularCalib").CheckedChanged += record;
+            Ui.Find<CheckBox>(pane, "checkBoxFullRangeCalib").CheckedChanged += record;
+            pane.ListViewSelectedIndexChanged += delegate { record(null, EventArgs.Empty); };
+            Exception failure = null;
+            Thread worker = new Thread(() =>
+            {
+                try { pane.AutoCalibrationCbCheck = true; pane.FullRangeCalibrationCbCheck = true; pane.ListViewSlotsSwitch = false; }
+                catch (Exception e) { failure = e; }
+            });
+            worker.Start();
+            Pump(() => !worker.IsAlive);
+            Assert.Null(failure);
+            int ui = Thread.CurrentThread.ManagedThreadId;
+            Assert.Equal(new[] { ui, ui, ui }, threads);
+        }
+
+        [Fact]
         public void C3_TheAutoCalibrationSwitchWarnsIsOffOutsideTheSmuTabAndBackOnReturn()
         {
             bool afterOn = false, onZeroCancelTab = true, back = false, afterOff = true;
@@ -265,6 +304,29 @@ namespace Tests
             Assert.False(cmu.OpenCorrection.Applied);
             Assert.True(cmu.OpenCorrection.Applicable);
             Assert.False(cmu.ShortCorrection.Applicable);
+        }
+
+        [Fact]
+        public void C5_StandbyLocksAndFreesTheCorrectionTabOfEachCmu()
+        {
+            SimB1500A twoCmus = new SimB1500A(SpaModel.AgB1500A);
+            twoCmus.Modules.Add(new SimModule(6, "B1520A", ModuleKind.CMU));
+            bool[] locked = null, freed = null;
+            using (ICalibrationCoordinator c = new CalibrationCoordinatorProviderSet().Create(twoCmus))
+            {
+                c.SetOperability(false);
+                Ui.Modal(c.ShowGuiAsModal, window =>
+                {
+                    TabControl tabs = Ui.Find<TabControl>(window, "tabControlCalibration");
+                    Func<bool[]> enabled = () => new[] { tabs.TabPages[2].Controls[0].Enabled, tabs.TabPages[3].Controls[0].Enabled };
+                    locked = enabled();
+                    c.SetOperability(true);
+                    freed = enabled();
+                    Close(window);
+                });
+            }
+            Assert.Equal(new[] { false, false }, locked);
+            Assert.Equal(new[] { true, true }, freed);
         }
 
         private static void Options(Form window) { Ui.Find<Button>(window, "buttonOptions").PerformClick(); }
