@@ -114,11 +114,11 @@ using MsgCat = Agilent.BELDEREX.Profile.ProfileMessageCatalog;
         }
 
         /// <summary>
-        /// Closes the form if no click comes within timeoutSpan.
+        /// Closes the form, on its own thread, if no click comes within timeoutSpan.
         /// </summary>
         private void TimeoutOperation() {
             Thread.Sleep(timeoutSpan);
-            Close(); // time out means to quit.
+            BeginInvoke(new MethodInvoker(Close)); // time out means to quit.
         }
 
         private static void Fallback() {

@@ -168,6 +168,31 @@ namespace Tests
         }
 
         [Fact]
+        public void O3_TheLcdColourTestEndsByItselfWhenTheOperatorDoesNotClick()
+        {
+            ColorTestForm test = new ColorTestForm(new[] { System.Drawing.Color.White, System.Drawing.Color.Black }, TimeSpan.FromMilliseconds(500));
+            bool stuck = false;
+            System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer();
+            guard.Interval = 10000;
+            guard.Tick += delegate { guard.Stop(); stuck = true; test.Close(); };
+            guard.Start();
+            // the check that a debugger turns on: a window touched from another thread throws
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                test.ShowTestScreen();
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = check;
+                guard.Dispose();
+                test.Dispose();
+            }
+            Assert.False(stuck);
+        }
+
+        [Fact]
         public void O4_SelfTestRunsTheCheckedModulesAndLocksCloseWhileRunning()
         {
             Open(b1500a);
