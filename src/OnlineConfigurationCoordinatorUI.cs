@@ -422,6 +422,15 @@ namespace Agilent.BELDEREX.Profile
 		}
 
 		/// <summary>
+		/// A disabled page does not stop its tab being selected, so a tab that
+		/// DisableCloseButtonControl disabled is refused here.
+		/// </summary>
+		private void baseTabControl_Selecting(object sender, TabControlCancelEventArgs e)
+		{
+			e.Cancel = (e.TabPage != null) && !e.TabPage.Enabled;
+		}
+
+		/// <summary>
 		/// ExitMatrixTab is raised only when the previously clicked tab was the matrix tab and the
 		/// current one is different. On the first click tabSelected is null, so nothing is raised.
 		/// </summary>
@@ -654,6 +663,7 @@ namespace Agilent.BELDEREX.Profile
 			this.baseTabControl.TabIndex = 0;
 			this.baseTabControl.Click += new System.EventHandler(this.baseTabControl_Click);
 			this.baseTabControl.SelectedIndexChanged += new System.EventHandler(this.TabControlSelectedIndexChanged);
+			this.baseTabControl.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.baseTabControl_Selecting);
 			// 
 			// tabPageGeneral
 			// 
