@@ -525,6 +525,7 @@ namespace Agilent.BELDEREX.Profile
 
         private void SortOperation()
         {
+            listViewSlots.ListViewItemSorter = new SlotNumberComparer();
             listViewSlots.Sort();
         }
 
