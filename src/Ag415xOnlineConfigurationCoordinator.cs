@@ -77,8 +77,8 @@ namespace Agilent.BELDEREX.Profile
 			configForm.OnlineConfigUI.InvalidateAgN1258ASmuSelectorTab();
 			configForm.OnlineConfigUI.InvalidateSmuOutputSettingLimitsTab();
 			configForm.OnlineConfigUI.InvalidateDualSmuConfigurationTab();
-			// If any controller constructor throws, the form is disposed here and the exception
-			// rethrown, so a half-built coordinator never keeps the window alive.
+			// If any controller constructor throws, the form and the controllers already built are
+			// disposed here and the exception rethrown, so a half-built coordinator keeps nothing alive.
 			try
 			{
 				this.mainFrameInfo = new Ag415xMainFrameInfoController(configForm.OnlineConfigUI.MainFrameInfoView, argConfig.MainFrame);
@@ -100,6 +100,13 @@ namespace Agilent.BELDEREX.Profile
 			catch
 			{
 				this.configForm.Dispose();
+				foreach (IDisposable built in new IDisposable[] { mainFrameInfo, slotConfigurator, matrixController, selectorController, eventLogController })
+				{
+					if (built != null)
+					{
+						built.Dispose();
+					}
+				}
 				throw;
 			}
 

@@ -79,8 +79,8 @@ namespace Agilent.BELDEREX.Profile
 			// The note text comes from the message catalog, so it follows the current language.
 			configForm.OnlineConfigUI.Note = ProfileMessageCatalog.GetString("AgB1505AOnlineConfigurationNoteForUser");
 
-			// If any controller fails to build, the form is disposed and the exception rethrown,
-			// so no half-built dialog survives.
+			// If any controller fails to build, the form and the controllers already built are
+			// disposed and the exception rethrown, so no half-built dialog survives.
 			try
 			{
 				// Each controller gets the shared form messenger right after it is built,
@@ -112,6 +112,13 @@ namespace Agilent.BELDEREX.Profile
 			catch
 			{
 				this.configForm.Dispose();
+				foreach (IDisposable built in new IDisposable[] { mainFrameInfo, mainFrameDiag, slotConfigurator, smuOutputSettingLimits, dualSmuConfiguration, accessoryConfigurator, selectorController, eventLogConfigurator })
+				{
+					if (built != null)
+					{
+						built.Dispose();
+					}
+				}
 				throw;
 			}
 
@@ -242,6 +249,7 @@ namespace Agilent.BELDEREX.Profile
 			this.slotConfigurator.Dispose();
 			this.smuOutputSettingLimits.Dispose();
 			this.dualSmuConfiguration.Dispose();
+			this.accessoryConfigurator.Dispose();
 			this.selectorController.Dispose();
 			this.eventLogConfigurator.Dispose();
 		}

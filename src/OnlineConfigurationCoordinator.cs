@@ -74,8 +74,8 @@ namespace Agilent.BELDEREX.Profile
             }
 
                         
-            // If a controller throws here, the form is disposed before the exception is rethrown,
-            // so no hidden dialog is left behind.
+            // If a controller throws here, the form and the controllers already built are disposed
+            // before the exception is rethrown, so no hidden dialog is left behind.
             try
             {
                 this.mainFrameInfo = new MainFrameInfoController(this.configForm.OnlineConfigUI.MainFrameInfoView, argConfig.MainFrame);
@@ -112,6 +112,13 @@ namespace Agilent.BELDEREX.Profile
             catch
             {
                 this.configForm.Dispose();
+                foreach (IDisposable built in new IDisposable[] { mainFrameInfo, mainFrameDiag, slotConfigurator, accessoryConfigurator, asuMountingController, matrixController, selectorController, eventLogConfigurator })
+                {
+                    if (built != null)
+                    {
+                        built.Dispose();
+                    }
+                }
                 throw;
             }
 
@@ -247,6 +254,7 @@ namespace Agilent.BELDEREX.Profile
             this.mainFrameInfo.Dispose();
             this.mainFrameDiag.Dispose();
             this.slotConfigurator.Dispose();
+            this.accessoryConfigurator.Dispose();
             this.eventLogConfigurator.Dispose();
             if (this.asuMountingController != null)
             {
