@@ -24,6 +24,7 @@ namespace Agilent.BELDEREX.Profile{
 		private AgN1258ASelectorProxy selectorProxy;
 		private AsyncEvent stateChanged;
 		private AsyncEvent comErrorOccurred;
+		private bool operable=true;
 		/// <summary>
 		/// Outside handlers attach to a private event so they are raised by this controller, not by
 		/// the control's own event.
@@ -71,9 +72,12 @@ namespace Agilent.BELDEREX.Profile{
 			RefreshUI();}
 
 		private void RefreshUI(){	
-			// The &= means an inoperable control disables the pane, but an operable one never
-			// re-enables a pane disabled elsewhere.
-			this.gui.Enabled&=control.Operable;						
+			// An inoperable control disables the pane; once operable again it re-enables only a
+			// pane it disabled itself, so a pane disabled elsewhere stays disabled.
+			bool operable=control.Operable;
+			if(!operable||!this.operable){
+				this.gui.Enabled=operable;}
+			this.operable=operable;						
 			controlProxy.Refresh();			
 			selectorProxy.Refresh();}	
 		

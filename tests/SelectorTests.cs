@@ -135,6 +135,25 @@ namespace Tests
             Assert.Contains(sim.LogRecords, r => r.NlsMessageValue == "Module selector Enabled, output HVSMU, HVSMU series resistor on (HVSMU SMU5 (B1513A), HCSMU Open, HPSMU Open, auto detection).");
         }
 
+        [Fact]
+        public void O12_ThePaneFollowsTheSelectorsOperabilityButStaysLockedWhileTheHostLocksIt()
+        {
+            SimB1500A sim = new SimB1500A(SpaModel.AgB1505A);
+            SimN1258ASelectorSetControl selector = (SimN1258ASelectorSetControl)sim.AgN1258ASelectorSetControl;
+            using (IOnlineConfigurationCoordinator c = Open(sim))
+                OnTab(c, "tabPageN1258ASelector", tab =>
+                {
+                    Control pane = Ui.Find<Control>(tab, "agN1258ASelectorPane");
+                    selector.Operable = false;
+                    Assert.False(pane.Enabled);
+                    selector.Operable = true;
+                    Assert.True(pane.Enabled, "operable again");
+                    c.SetOperability(false, OnlineConfigurationItems.AgN1258ASelectorConfiguration);
+                    selector.Operable = true;
+                    Assert.False(pane.Enabled, "locked by the host");
+                });
+        }
+
         [Theory]
         [InlineData(false, "Status: PASS")]
         [InlineData(true, "Status: FAIL")]

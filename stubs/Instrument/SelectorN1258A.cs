@@ -18,6 +18,7 @@ namespace Agilent.BELDEREX.Stubs.Instrument
         private readonly Action<string> log;
         private readonly EventSource stateChanged = new EventSource();
         private readonly EventSource communicationError = new EventSource();
+        private bool operable = true;
 
         public SimN1258ASelectorSetControl(IEnumerable<SimModule> modules, Action<string> log)
         {
@@ -33,7 +34,8 @@ namespace Agilent.BELDEREX.Stubs.Instrument
         public bool RelayFault { get; set; }
 
         public IAgN1258ASelector[] Selectors { get { return new IAgN1258ASelector[] { selector }; } }
-        public bool Operable { get { return true; } }
+        /// <summary>Whether the selector can be operated now; a change raises StateChanged.</summary>
+        public bool Operable { get { return operable; } set { operable = value; stateChanged.Raise(this); } }
         public bool AutoDetection { get; set; }
         public bool AutoDetectionApplicable { get { return true; } }
         public EventSource StateChanged { get { return stateChanged; } }
