@@ -226,7 +226,7 @@ namespace Agilent.BELDEREX.Profile {
 
 		private DataModels.IQualifiedDouble[] GetUserCoaxialCandidates()
 		{
-			return config.CmuCompensation.E5250ACompensator.UserTriaxialLengths;
+			return config.CmuCompensation.E5250ACompensator.UserCoaxialLengths;
 		}
 
 		private void updateValues()

@@ -134,6 +134,25 @@ namespace Tests
         }
 
         [Fact]
+        public void O8_TheUserCoaxialCableOffersTheCoaxialLengthsAndStoresThePickedOne()
+        {
+            Show("B1500A", f =>
+            {
+                Poll(f, "23");
+                Extended(f, d =>
+                {
+                    TextBoxNumericField coaxial = Ui.Find<TextBoxNumericField>(d, "textBox_UserCoaxial");
+                    double[] offered = coaxial.Coordinator.Proxy.Candidates.Select(q => q.Value).ToArray();
+                    Assert.Equal(new[] { 0, 0.2, 0.4, 0.6, 0.8, 1 }, offered);
+                    coaxial.Text = offered.Last().ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    Ui.Find<Button>(d, "button_Close").PerformClick();
+                });
+            });
+            Assert.Empty(messages);
+            Assert.Equal(1, Matrix.CmuCompensation.E5250ACompensator.UserCoaxialLength.Value);
+        }
+
+        [Fact]
         public void CouplingAMasterDisablesItsSlaveAndCopiesItsResource_AlsoAfterPollingAnotherMatrix()
         {
             Show("B1500A", f =>

@@ -139,7 +139,8 @@ namespace Agilent.BELDEREX.Stubs.Instrument
             public IQualifiedDouble[] TriaxialLengths { get { return SimDescriptors.Values(1.5, 3); } }
             public IQualifiedDouble UserTriaxialLength { get { return userTriaxial; } set { userTriaxial = Pick(value, UserTriaxialLengths, "user triaxial"); } }
             public IQualifiedDouble[] UserTriaxialLengths { get { return SimDescriptors.Values(0, 0.5, 1, 1.5, 2, 3); } }
-            public IQualifiedDouble UserCoaxialLength { get { return userCoaxial; } set { userCoaxial = Pick(value, SimDescriptors.Values(0, 0.2, 0.4, 0.6, 0.8, 1), "user coaxial"); } }
+            public IQualifiedDouble UserCoaxialLength { get { return userCoaxial; } set { userCoaxial = Pick(value, UserCoaxialLengths, "user coaxial"); } }
+            public IQualifiedDouble[] UserCoaxialLengths { get { return SimDescriptors.Values(0, 0.2, 0.4, 0.6, 0.8, 1); } }
 
             private static IQualifiedDouble Pick(IQualifiedDouble value, IQualifiedDouble[] allowed, string what)
             {

@@ -87,6 +87,7 @@ namespace Agilent.BELDEREX.Instrumentation.Models.AgB220xA.Primitives.ServiceInt
         IQualifiedDouble UserTriaxialLength { get; set; }
         IQualifiedDouble[] UserTriaxialLengths { get; }
         IQualifiedDouble UserCoaxialLength { get; set; }
+        IQualifiedDouble[] UserCoaxialLengths { get; }
     }
 
     /// <summary>A matrix operation failed.</summary>
