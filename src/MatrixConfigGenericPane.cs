@@ -215,10 +215,11 @@ namespace Agilent.BELDEREX.Profile
         {
             get
             {
-                // Convert.ToInt32 returns 0 for null text and throws FormatException for text that
-                // is not a whole number, such as an empty field or a value with letters, and
-                // OverflowException for values beyond the Int32 range.
-                return Convert.ToInt32(this.textBox_GPIBAddress.Text);
+                // An empty field, as on a new pane or after the user clears it, reads as 0.
+                // Convert.ToInt32 throws FormatException for other text that is not a whole
+                // number, such as a value with letters, and OverflowException for values beyond
+                // the Int32 range.
+                return this.textBox_GPIBAddress.Text.Length == 0 ? 0 : Convert.ToInt32(this.textBox_GPIBAddress.Text);
             }
             set
             {
