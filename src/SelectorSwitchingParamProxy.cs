@@ -33,16 +33,16 @@ namespace Agilent.BELDEREX.Profile
         #region Implemented
         /// <summary>
         /// Hides the base UpdateValues rather than overriding it, so it runs only when called
-        /// through this type. It casts the cached sub-proxies directly and throws if any of the
-        /// three properties has not been read yet.
+        /// through this type. It reads the sub-proxies through their properties, so any of the
+        /// three not yet read is created first.
         /// </summary>
         new public void UpdateValues()
         {
-            ((IStringProxyManip)nameProxy).AssertValueChange();
-            ((IDescriptorProxyManip)unitProxy).AssertCandidatesChange();
-            ((IDescriptorProxyManip)unitProxy).AssertValueChange();
-            ((IDescriptorProxyManip)switchingProxy).AssertCandidatesChange();
-            ((IDescriptorProxyManip)switchingProxy).AssertValueChange();
+            ((IStringProxyManip)NameProxy).AssertValueChange();
+            ((IDescriptorProxyManip)UnitProxy).AssertCandidatesChange();
+            ((IDescriptorProxyManip)UnitProxy).AssertValueChange();
+            ((IDescriptorProxyManip)SwitchingProxy).AssertCandidatesChange();
+            ((IDescriptorProxyManip)SwitchingProxy).AssertValueChange();
         }
         private IStringReadProxy nameProxy;
         public IStringReadProxy NameProxy
