@@ -117,12 +117,13 @@ namespace Agilent.BELDEREX.Profile
 		}
 		public void Clear()
 		{
-			foreach ( Control control in Controls )
+			// Disposing a child removes it from Controls, so the editors are disposed from the end
+			// backwards and none is skipped.
+			for ( int i = Controls.Count - 1; i >= 0; i-- )
 			{
-				control.Dispose();
+				Controls[i].Dispose();
 			}
-			// Clears any entries the disposals above did not remove; enumerating Controls while
-			// disposals remove children can skip entries.
+			// Clears any entries the disposals above did not remove.
 			Controls.Clear();
 		}
 		#endregion
