@@ -141,6 +141,7 @@ namespace Agilent.BELDEREX.Profile
         {
           components.Dispose();
         }
+        diagPrompter.Dispose();
       }
       base.Dispose(disposing);
     }
