@@ -56,6 +56,8 @@ namespace Agilent.BELDEREX.Profile {
 		private IDualSmuConfigurationPane gui;
 		
 		private IMessenger messenger;
+
+        private bool operable = true;
         #endregion
 
         #region event handler
@@ -92,8 +94,13 @@ namespace Agilent.BELDEREX.Profile {
         }
 
         private void SyncGui() {
-            // &= lets the model disable the pane but never re-enables it here.
-            gui.Enabled &= abs.Operable;
+            // An inoperable model disables the pane; once operable again it re-enables only a pane
+            // it disabled itself, so a pane disabled elsewhere stays disabled.
+            bool operable = abs.Operable;
+            if (!operable || !this.operable) {
+                gui.Enabled = operable;
+            }
+            this.operable = operable;
 
             //¡ dual β compensation pane.
             gui.Configuration.ConfigurationEnabled = abs.DualHcSmus.Enabled;
