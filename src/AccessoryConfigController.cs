@@ -16,15 +16,15 @@ namespace Agilent.BELDEREX.Profile{
 		private IAccessoryConfigPane gui;
 		private IDescriptorFieldCoordinator statusLed;
 
-		public AccessoryConfigController(IAccessoryConfigPane gui,AgB1500A.Primitives.ServiceInterface.IAccessory abs): base(abs){
-			if(abs==null || gui==null){
+		public AccessoryConfigController(IAccessoryConfigPane gui,AgB1500A.Primitives.ServiceInterface.IAccessory accessory): base(accessory){
+			if(accessory==null || gui==null){
 				throw new ArgumentNullException();}
 
-			this.accessory=abs;
+			this.accessory=accessory;
 			// The switch set and each switch are held as auto references; switches added later are
 			// not registered here.
-			base.AddAutoRef(abs.LedSwitches);
-			foreach(IDescriptor d in abs.LedSwitches.ToArray()){
+			base.AddAutoRef(accessory.LedSwitches);
+			foreach(IDescriptor d in accessory.LedSwitches.ToArray()){
 				base.AddAutoRef(d);}
 
 			this.gui=gui;

@@ -110,24 +110,24 @@ namespace Agilent.BELDEREX.Profile
 			for(int i = 0; i < mountings.Count;i++){
 				// The first column is an empty column 24 pixels wide, so every real value goes
 				// into a sub item.
-				ListViewItem item1 = new ListViewItem(string.Empty);
+				ListViewItem item = new ListViewItem(string.Empty);
 				try{
-					item1.SubItems.Add(mountings[i].Slot.Number.ToString());
-					item1.SubItems.Add(mountings[i].Model);
-					item1.SubItems.Add(mountings[i].Target.ToString());
-					item1.SubItems.Add(CreateAsuSerialInstruction(mountings[i]));
-					item1.SubItems.Add(mountings[i].AsuSwitching.ToString());
+					item.SubItems.Add(mountings[i].Slot.Number.ToString());
+					item.SubItems.Add(mountings[i].Model);
+					item.SubItems.Add(mountings[i].Target.ToString());
+					item.SubItems.Add(CreateAsuSerialInstruction(mountings[i]));
+					item.SubItems.Add(mountings[i].AsuSwitching.ToString());
 					if(mountings[i].AsuMounted == false){
 						// Rows for slots without a mounted unit are shown in grey, but they can
 						// still be selected.
-						item1.ForeColor = disableColor;
+						item.ForeColor = disableColor;
 					}
 				}catch(Agilent.BELDEREX.Nls.NlsException ex){
 					this.messenger.Notify(ex);
 				}catch(Exception ex){
 					this.messenger.Notify(ex);
 				}
-				this.AddListViewItem(item1);
+				this.AddListViewItem(item);
 			}
 		}
 

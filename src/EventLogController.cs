@@ -109,11 +109,11 @@ namespace Agilent.BELDEREX.Profile {
 		private void requestedSortByColumn( object sender, System.Windows.Forms.ColumnClickEventArgs e ) {
 			// A new column always sorts ascending. Clicking the same column again flips between
 			// ascending and descending.
-			bool ordering = ( this.lastClickedColumn != e.Column || !this.lastAscendingOrder );
-			this.pane.Sort( e.Column, ordering );
+			bool isAscending = ( this.lastClickedColumn != e.Column || !this.lastAscendingOrder );
+			this.pane.Sort( e.Column, isAscending );
 
 			this.lastClickedColumn = e.Column;
-			this.lastAscendingOrder = ordering;
+			this.lastAscendingOrder = isAscending;
 		}
 
 		private void clickRefresh( object sender, EventArgs e ) {
@@ -208,8 +208,8 @@ namespace Agilent.BELDEREX.Profile {
 				catch( AppDomainUnloadedException ) {
 					break;
 				}
-				catch( Exception unexExBuf ) {
-					messageDialog.Notify( unexExBuf );
+				catch( Exception ex ) {
+					messageDialog.Notify( ex );
 				}
 				if( records != null ) {
 					this.writeToRepository( records, isFirst );

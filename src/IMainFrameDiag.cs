@@ -41,8 +41,8 @@ namespace Agilent.BELDEREX.Profile
         /// <summary>
         /// Adds the given item.
         /// </summary>
-        /// <param name="items">The item to be added.</param>
-        void Add(IMainFrameDiagItem items);
+        /// <param name="item">The item to be added.</param>
+        void Add(IMainFrameDiagItem item);
 
         /// <summary>
         /// Erases all items.

@@ -23,12 +23,12 @@ namespace Agilent.BELDEREX.Profile
             {
                 // A target that reports AgB1500A but lacks the B1500A configuration interface also
                 // gives null rather than throwing.
-                IAgB1500AConfiguration unit = target as IAgB1500AConfiguration;
-                if (unit == null)
+                IAgB1500AConfiguration config = target as IAgB1500AConfiguration;
+                if (config == null)
                 {
                     return null;
                 }
-                return new OnlineConfigurationCoordinator(unit, logReader);
+                return new OnlineConfigurationCoordinator(config, logReader);
             }
             return null;
         }

@@ -24,10 +24,10 @@ namespace Agilent.BELDEREX.Profile
             SpaModel model = target.QuerySpaModel();
             foreach (IOnlineConfigurationCoordinatorProvider provider in providers)
             {
-                IOnlineConfigurationCoordinator dialogOwner = provider.Create(model, target, logReader);
-                if (dialogOwner != null)
+                IOnlineConfigurationCoordinator coordinator = provider.Create(model, target, logReader);
+                if (coordinator != null)
                 {
-                    return dialogOwner;
+                    return coordinator;
                 }
             }
             // Null means no provider supports the connected instrument.

@@ -193,9 +193,9 @@ namespace Agilent.BELDEREX.Profile
 			{
 				unitDiagnosis.Diagnose();
 			}
-			catch (NlsException orz)
+			catch (NlsException ex)
 			{
-				messenger.Notify( orz );
+				messenger.Notify( ex );
 			}
 
 		}
@@ -211,9 +211,9 @@ namespace Agilent.BELDEREX.Profile
 			{
 				unitDiagnosis.ThrowRuntimeException();
 			}
-			catch (NlsException orz)
+			catch (NlsException ex)
 			{
-                messenger.Notify( orz );
+                messenger.Notify( ex );
 			}
 		}
 
