@@ -503,8 +503,7 @@ namespace Agilent.BELDEREX.Profile
         /// </summary>
         private void InvokeAddListViewItemOperation(ListViewItem item)
         {
-            AddListViewItemMethod techie = new AddListViewItemMethod(AddListViewItemOperation);
-            this.Invoke(techie, new object[] { item });
+            this.Invoke(new AddListViewItemMethod(AddListViewItemOperation), new object[] { item });
         }
 
         private void slots_ItemsClear(object sender, SlotConfigurationEventArgs e)
@@ -546,8 +545,7 @@ namespace Agilent.BELDEREX.Profile
 
         private void InvokeEnableButtonOperation(Button bt, bool val)
         {
-            EnableButtonMethod techie = new EnableButtonMethod(EnableButtonOperation);
-            this.Invoke(techie, new object[] { bt, val });
+            this.Invoke(new EnableButtonMethod(EnableButtonOperation), new object[] { bt, val });
         }
 
         private void EnableListViewSlots(bool val)
@@ -562,8 +560,7 @@ namespace Agilent.BELDEREX.Profile
 
         private void InvokeEnableListViewSlotsOperation(bool val)
         {
-            EnableListViewSlotsMethod techie = new EnableListViewSlotsMethod(EnableListViewSlotsOperation);
-            this.Invoke(techie, new object[] { val });
+            this.Invoke(new EnableListViewSlotsMethod(EnableListViewSlotsOperation), new object[] { val });
         }
 
         private void buttonSelectAll_Click(object sender, EventArgs e)
