@@ -184,7 +184,7 @@ namespace Agilent.BELDEREX.Profile
 			BannerTraits bannerTraits = new BannerTraits();
 			bannerTraits.ApplyTo(this.bannerList);
 			FieldSetTraits fieldSetTraits = new FieldSetTraits();
-			fieldSetTraits.ApplyTo((ScrollableControl)this.panelSlotConfig);
+			fieldSetTraits.ApplyTo(this.panelSlotConfig);
 			FieldLabelTraits fieldLabelTraits = new FieldLabelTraits();
 			fieldLabelTraits.ApplyTo(this.labelAsuSwitching);
 			ListViewTraits listViewTraits = new ListViewTraits();
