@@ -14,8 +14,6 @@ using Agilent.BELDEREX.Nls;
 
 namespace Agilent.BELDEREX.Profile
 {
-	using LineEntity = System.Collections.Generic.KeyValuePair<string, string>;
-
 	/// <summary>
 	/// Ties the slot panel to the unit diagnosis: starts self-test, recover and abort, and enables
 	/// buttons from check state and diagnosing state.
