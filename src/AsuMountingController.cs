@@ -179,11 +179,11 @@ namespace Agilent.BELDEREX.Profile
 			{
 				// Listing the choices also refreshes the combo box state: enabled only for a
 				// mounted ASU that offers at least one switching choice.
-				DataModels.IDescriptorSet gotSet = this.asuMounting[this.currentSelected].AsuSwitchings;
+				DataModels.IDescriptorSet switchings = this.asuMounting[this.currentSelected].AsuSwitchings;
 			
 				this.configUI.AsuSwitchComboBoxEnable
-					= (this.asuMounting[this.currentSelected].AsuMounted && gotSet.Count > 0);
-				return gotSet;
+					= (this.asuMounting[this.currentSelected].AsuMounted && switchings.Count > 0);
+				return switchings;
 			}
 			else
 			{
