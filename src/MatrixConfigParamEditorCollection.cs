@@ -389,7 +389,7 @@ namespace Agilent.BELDEREX.Profile
             IMatrixConfigParamEditor paramEditor = sender as IMatrixConfigParamEditor;
             if (paramEditor != null)
             {
-                if (((IParamEditorUIManipulator)paramEditor).Index > 1)
+                if (paramEditor.Index > 1)
                 {
                     // Editors after index 1 are disabled while the coupled check box is checked.
                     e.Control.Enabled = !paramEditor.CoupledChecked;

@@ -45,8 +45,8 @@ namespace Agilent.BELDEREX.Profile
 			// Each field reads and writes through its own sub-proxy, which the proxy creates on
 			// first access.
 			labelString_Name.Coordinator.Proxy = this.proxy.NameProxy;
-			comboBox_Unit.Coordinator.Proxy = (IDescriptorProxy)this.proxy.UnitProxy;
-			comboBox_Switching.Coordinator.Proxy = (IDescriptorProxy)this.proxy.SwitchingProxy;
+			comboBox_Unit.Coordinator.Proxy = this.proxy.UnitProxy;
+			comboBox_Switching.Coordinator.Proxy = this.proxy.SwitchingProxy;
 		}
 
 		/// <summary>
@@ -177,8 +177,8 @@ namespace Agilent.BELDEREX.Profile
 				Throw.ForNull( value );
 				proxy = value;
 				labelString_Name.Coordinator.Proxy = proxy.NameProxy;
-				comboBox_Unit.Coordinator.Proxy = (IDescriptorProxy)proxy.UnitProxy;
-				comboBox_Switching.Coordinator.Proxy = (IDescriptorProxy)proxy.SwitchingProxy;
+				comboBox_Unit.Coordinator.Proxy = proxy.UnitProxy;
+				comboBox_Switching.Coordinator.Proxy = proxy.SwitchingProxy;
 			}
 			get
 			{

@@ -70,14 +70,13 @@ namespace Agilent.BELDEREX.Profile {
         ///</para>
         /// <param name="messenger">Nwe messenger for notice error.</param>
         public void SetMessenger(IMessenger messenger) {
-            (gui as IMessaging).SetMessenger(this.messenger = messenger ?? new DefaultMessenger());
+            gui.SetMessenger(this.messenger = messenger ?? new DefaultMessenger());
         }
         /// <summary>
-        /// Unlike SetMessenger, a null itemizer is passed on unchanged. gui must implement
-        /// IItemizing, or the cast yields null and the call throws.
+        /// Unlike SetMessenger, a null itemizer is passed on unchanged.
         /// </summary>
         public void SetItemizer(IItemizer itemizer) {
-            (gui as IItemizing).SetItemizer(itemizer);
+            gui.SetItemizer(itemizer);
         }
 
         /// <summary>
@@ -183,7 +182,7 @@ namespace Agilent.BELDEREX.Profile {
         /// <param name="proxy">INumericProxy to sync to its target model.</param>
         private bool Sync(INumericProxy proxy) {
             // A proxy that is null or not an INumericProxyManip is skipped and reports false.
-            return (proxy as INumericProxyManip) is INumericProxyManip manip ? Sync(manip) : false;
+            return proxy is INumericProxyManip manip ? Sync(manip) : false;
         }
 
         /// <summary>
