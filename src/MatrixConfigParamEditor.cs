@@ -43,7 +43,6 @@ namespace Agilent.BELDEREX.Profile
             // Proxy must not be null: the setter and the lines below dereference it, so a null
             // proxy throws NullReferenceException.
             this.Proxy = argProxy;
-            int com = this.Proxy.Setup.Port.PortNumber;
             // The label shows the port descriptor name with a trailing colon, for example "Port
             // 1:".
             this.label_Port.Text = ((IDescriptor)this.Proxy.Setup.Port).Name + ":";
