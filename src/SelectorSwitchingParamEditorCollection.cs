@@ -96,10 +96,10 @@ namespace Agilent.BELDEREX.Profile
 			Throw.ForNull(proxy);
 			// Any ParamProxy that is not a SelectorSwitchingParamProxy is refused with
 			// ArgumentException.
-			var proxyO = proxy as SelectorSwitchingParamProxy;
-			if (proxyO == null)
+			var selectorProxy = proxy as SelectorSwitchingParamProxy;
+			if (selectorProxy == null)
 				throw new ArgumentException();
-			SelectorSwitchingParamEditor editor = new SelectorSwitchingParamEditor(proxyO);
+			SelectorSwitchingParamEditor editor = new SelectorSwitchingParamEditor(selectorProxy);
 			// Itemizer and messenger are applied before the editor joins Controls; either may
 			// still be null if not yet set.
 			editor.SetItemizer(this.itemizer);
