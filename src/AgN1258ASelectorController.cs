@@ -31,10 +31,10 @@ namespace Agilent.BELDEREX.Profile{
 		/// </summary>
 		public event EventHandler CommunicationErrorOccurred{
 			add{
-				onComErrorOccured+=value;}
+				onComErrorOccurred+=value;}
 			remove{
-				onComErrorOccured-=value;}}
-		private event EventHandler onComErrorOccured=delegate{};
+				onComErrorOccurred-=value;}}
+		private event EventHandler onComErrorOccurred=delegate{};
 
 		public AgN1258ASelectorController(IAgN1258ASelectorPane gui,AgB1500A.Functions.ServiceInterface.IAgN1258ASelectorSetControl control): base(control){
 			Throw.ForNullArgs(control,gui);
@@ -127,4 +127,4 @@ namespace Agilent.BELDEREX.Profile{
 			this.RefreshUI();}
 
 		private void OnComErrorOccurred(object sender, EventArgs args){
-			onComErrorOccured(this,EventArgs.Empty);}}}
+			onComErrorOccurred(this,EventArgs.Empty);}}}

@@ -60,7 +60,7 @@ namespace Agilent.BELDEREX.Profile
             itemizer = new ItemizerBase();
             messenger = new MessageDialog();
 
-            // Until Refresh runs, selectorControlller is null, so the itemizer and messenger are
+            // Until Refresh runs, selectorController is null, so the itemizer and messenger are
             // only stored.
             refreshed = false;
         }
@@ -73,7 +73,7 @@ namespace Agilent.BELDEREX.Profile
             {
                 // Built on the first Refresh only; later refreshes reuse it so editors are updated
                 // in place.
-                selectorControlller = new SelectorSwitchingParamCollectionEditController( selectors, uiPane );
+                selectorController = new SelectorSwitchingParamCollectionEditController( selectors, uiPane );
 
                 // Hands over the itemizer and messenger stored so far, including defaults when
                 // none were set.
@@ -87,7 +87,7 @@ namespace Agilent.BELDEREX.Profile
             // from the model each time.
             UpdateFields();
 
-            selectorControlller.Refresh();
+            selectorController.Refresh();
         }
 
         #endregion
@@ -120,12 +120,12 @@ namespace Agilent.BELDEREX.Profile
 
         private void SetItemizer()
         {
-            selectorControlller.SetItemizer( itemizer );
+            selectorController.SetItemizer( itemizer );
         }
 
         private void SetMessenger()
         {
-            selectorControlller.SetMessenger( messenger );
+            selectorController.SetMessenger( messenger );
         }
 
         private void UpdateFields()
@@ -188,7 +188,7 @@ namespace Agilent.BELDEREX.Profile
 
         private ISelectorSwitching selectors;
         private ISelectorSwitchingPane uiPane;
-        private SelectorSwitchingParamCollectionEditController selectorControlller;
+        private SelectorSwitchingParamCollectionEditController selectorController;
 
         private IItemizer itemizer;
         private IMessenger messenger;
