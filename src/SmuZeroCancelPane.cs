@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Typedef = System.Boolean;
 using System.Drawing;
 using System.ComponentModel;
 
@@ -305,7 +304,7 @@ namespace Agilent.BELDEREX.Profile
         /// <summary>
         /// ペインコントロールの有効/無効化を取得/設定する。
         /// </summary>
-        public new Typedef Enabled
+        public new bool Enabled
         {
             // Reports and sets only the inner basepanel, so the caption stays enabled while the
             // controls below it are greyed out.
@@ -382,7 +381,7 @@ namespace Agilent.BELDEREX.Profile
         /// <summary>
         /// FullRangeCheck が有効か否かを取得/設定する。
         /// </summary>
-        public Typedef FullRangeEnabled
+        public bool FullRangeEnabled
         {
             get
             {
@@ -397,7 +396,7 @@ namespace Agilent.BELDEREX.Profile
         /// <summary>
         /// FullRangeCheck のチェックを入れるかどうかを取得/設定する。
         /// </summary>
-        public Typedef FullRangeChecked
+        public bool FullRangeChecked
         {
             get
             {
@@ -412,7 +411,7 @@ namespace Agilent.BELDEREX.Profile
         /// <summary>
         /// 積分時間設定コンボボックスの有効状態を取得/設定する。
         /// </summary>
-        public Typedef IntegTimeEnabled
+        public bool IntegTimeEnabled
         {
             get
             {
