@@ -99,14 +99,14 @@ namespace Agilent.BELDEREX.Profile {
 			return null;
 		}
 
-		public void SetCmuTabs(int nums) {
-			if (nums < 1) {
+		public void SetCmuTabs(int cmuCount) {
+			if (cmuCount < 1) {
 				this.tabControlCalibration.TabPages.Remove(this.tabPageCmuCalibration);
 				return;
 			}
-			if (nums > 1) {
+			if (cmuCount > 1) {
 				this.tabPageCmuCalibration.Text = this.cmuCalibrationCaption + " 1";
-				this.cmuCalibPaneAdditional = new CmuCalibrationPane[nums - 1];
+				this.cmuCalibPaneAdditional = new CmuCalibrationPane[cmuCount - 1];
 				for (int i = 0; i < this.cmuCalibPaneAdditional.Length; i++) {
 					this.cmuCalibPaneAdditional[i] = new CmuCalibrationPane();
 					this.tabControlCalibration.TabPages.Add(this.CreateAdditionalCmuTabPage(i));

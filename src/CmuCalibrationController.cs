@@ -248,11 +248,11 @@ namespace Agilent.BELDEREX.Profile {
 		/// </summary>
 		void operateOptions(object sender, EventArgs args) {
 			try {
-				ICmuCorrectionOption base_img = cmuCalibrationItem.GetCorrectionOption();
-				if (base_img == null) {
+				ICmuCorrectionOption storedOption = cmuCalibrationItem.GetCorrectionOption();
+				if (storedOption == null) {
 					throw new ArgumentException("CMU Calibration returns null as the option.");
 				}
-				ICmuCorrectionOption clone = ((CmuCorrectionOption )base_img).Clone();
+				ICmuCorrectionOption clone = ((CmuCorrectionOption )storedOption).Clone();
 				
 				TwoElementsModelSelectParameter openParam = new TwoElementsModelSelectParameter(this.cmuCalibrationItem.OpenCorrection);
 				TwoElementsModelSelectParameter shortParam = new TwoElementsModelSelectParameter(this.cmuCalibrationItem.ShortCorrection);

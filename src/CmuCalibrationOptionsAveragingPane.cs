@@ -41,8 +41,8 @@ namespace Agilent.BELDEREX.Profile
 			InitializeComponent();
 			InitializeMessageString();
 
-			rbPlc.Click += new System.EventHandler(rbPlcCliked);
-			rbAuto.Click += new System.EventHandler(rbAutoCliked);
+			rbPlc.Click += new System.EventHandler(rbPlcClicked);
+			rbAuto.Click += new System.EventHandler(rbAutoClicked);
 			managingToEnableComponents = new System.Windows.Forms.MethodInvoker(ManageToEnableComponents);
 		}
 
@@ -193,12 +193,12 @@ namespace Agilent.BELDEREX.Profile
 		/// <summary>
 		/// Rebinding the field on each radio click makes it follow the selected mode.
 		/// </summary>
-		private void rbPlcCliked(object sender, System.EventArgs e)
+		private void rbPlcClicked(object sender, System.EventArgs e)
 		{
 			EnableComponents();
 		}
 
-		private void rbAutoCliked(object sender, System.EventArgs e)
+		private void rbAutoClicked(object sender, System.EventArgs e)
 		{
 			EnableComponents();
 		}

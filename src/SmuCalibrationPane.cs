@@ -577,7 +577,7 @@ namespace Agilent.BELDEREX.Profile
 			private bool enable = true;
 			private string moduleStatus;
 			private string targetName;
-			private bool extenable;
+			private bool extendable;
 			private bool extended;
 			private string comment;
 
@@ -626,8 +626,8 @@ namespace Agilent.BELDEREX.Profile
 
 			public bool Extendable
 			{
-				set { extenable = value; }
-				get { return extenable; }
+				set { extendable = value; }
+				get { return extendable; }
 			}
 
 			public bool Extended
