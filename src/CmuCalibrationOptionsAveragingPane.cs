@@ -282,12 +282,12 @@ namespace Agilent.BELDEREX.Profile
 			//
 			// numFieldFactor
 			//
-			((Agilent.BELDEREX.GuiModels.TextBoxField)this.numFieldFactor).BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			((System.Windows.Forms.Control)this.numFieldFactor).Location = new System.Drawing.Point(296, 6);
-			((System.Windows.Forms.Control)this.numFieldFactor).Name = "numFieldFactor";
-			((Agilent.BELDEREX.GuiModels.TextFieldBase)this.numFieldFactor).ReadOnly = false;
-			((System.Windows.Forms.Control)this.numFieldFactor).Size = new System.Drawing.Size(72, 24);
-			((System.Windows.Forms.Control)this.numFieldFactor).TabIndex = 64;
+			this.numFieldFactor.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.numFieldFactor.Location = new System.Drawing.Point(296, 6);
+			this.numFieldFactor.Name = "numFieldFactor";
+			this.numFieldFactor.ReadOnly = false;
+			this.numFieldFactor.Size = new System.Drawing.Size(72, 24);
+			this.numFieldFactor.TabIndex = 64;
 			//
 			// rbAuto
 			//

@@ -41,7 +41,7 @@ namespace Agilent.BELDEREX.Profile
 
 			// Until a window handle exists, enabling runs directly on the calling thread.
 			this.managingToEnableComponents = new MethodInvoker(this.ManageToEnableComponents);
-			((SelectionFieldBase)comboBoxModelType).ValueChanged += new EventHandler(this.modelTypeSelectionChanged);
+			comboBoxModelType.ValueChanged += new EventHandler(this.modelTypeSelectionChanged);
 			this.messageDialog = new DefaultMessenger();
 		}
 
@@ -218,7 +218,7 @@ namespace Agilent.BELDEREX.Profile
 		{
 			// A selection of -1 or beyond the model count leaves the index, proxies and labels
 			// unchanged.
-			int candidateIndex = ((SelectionFieldBase)this.comboBoxModelType).SelectedIndex;
+			int candidateIndex = this.comboBoxModelType.SelectedIndex;
 
 			if (candidateIndex > -1 && candidateIndex < parameter.Models.Count)
 			{

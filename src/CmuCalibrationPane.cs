@@ -190,7 +190,7 @@ using System.Xml.Serialization;
             base.OnLoad (e);
 			// 見映え設定
 			FieldSetTraits fieldSet = new FieldSetTraits();
-            fieldSet.ApplyTo((ScrollableControl)panelCmuCorr);
+            fieldSet.ApplyTo(panelCmuCorr);
             ButtonTraits button = new ButtonTraits();
             button.ApplyTo(buttonOptions);
             BannerTraits banner = new BannerTraits();

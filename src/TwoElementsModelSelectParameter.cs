@@ -84,7 +84,7 @@ namespace Agilent.BELDEREX.Profile
 				throw new ArgumentException("Invalid Standard. Length=" + count.ToString());
 			}
 
-			this.selectedModel = ((DescriptorSetBase)this.models)[this.initialIndex];
+			this.selectedModel = this.models[this.initialIndex];
 		}
 
 		public IDescriptor SelectedModel
@@ -204,7 +204,7 @@ namespace Agilent.BELDEREX.Profile
 		{
 			// If the selected model is not in models, IndexOf gives no valid index and the array
 			// access fails.
-			int index = ((DescriptorSetBase)this.models).IndexOf(this.selectedModel);
+			int index = this.models.IndexOf(this.selectedModel);
 			// The standard is switched first so the values go to the newly selected entry.
 			cmu.Standard = cmu.Standards[index];
 			cmu.Standard.Primary = PriVals[index];
