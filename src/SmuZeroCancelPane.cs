@@ -741,7 +741,7 @@ namespace Agilent.BELDEREX.Profile
             if (this.channelsListView.SelectedIndices.Count > 0)
             {
                 ListViewItem listViewItem = this.channelsListView.SelectedItems[0];
-                listViewItem.SubItems[fullRangeColumn.Index].Text = fullRangeCheckBox.Checked ? "On" : "Off";
+                listViewItem.SubItems[fullRangeColumn.Index].Text = fullRangeCheckBox.Checked ? OffsetCancelItem.TextFullRangeOn : OffsetCancelItem.TextFullRangeOff;
             }
         }
         #endregion
