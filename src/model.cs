@@ -555,9 +555,8 @@ namespace Agilent.BELDEREX.Profile
                 else
                 {
                     // Any other item kind shows only its target name, padded to four cells.
-                    ISmuZeroCancelItem smuItem = item;
                     this.contents = new string[]{string.Empty,
-												     smuItem.Target.Name,
+												     item.Target.Name,
 												     string.Empty,
 												     string.Empty};
                     this.states = new ValueStates[]{ValueStates.Normal,
