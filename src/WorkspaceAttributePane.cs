@@ -454,13 +454,11 @@ namespace Agilent.BELDEREX.Profile {
 		private void publicCbClick(object sender, EventArgs e) {
 			if( listView.SelectedItems.Count > 0 ) {
 				WorkspaceInfo info = (WorkspaceInfo)listView.SelectedItems[ 0 ].Tag;
-				bool AccessControl = info.AccessControl;
-
 				// The question names the scope the workspace will get, the opposite of its current
 				// one.
 				string question = string.Format(
 					this.msgConfirmChangeAc,
-					(AccessControl) ? this.stringAcControlFalse : this.stringAcControlTrue );
+					(info.AccessControl) ? this.stringAcControlFalse : this.stringAcControlTrue );
 				
 				// Cancel stops here and no event is raised.
 				if( MessageBox.Show( question, this.msgConfirmCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1 ) == DialogResult.Cancel ) {

@@ -58,8 +58,7 @@ namespace Agilent.BELDEREX.Profile {
 
 				WorkspaceInfo actualInfo;
 				bool user;
-				bool available = AvailableSingletonWorkspace( out actualInfo, out user );
-				if( available == true ) {
+				if( AvailableSingletonWorkspace( out actualInfo, out user ) ) {
 					return CreateWorkspaceWizardForSingle( actualInfo, user );
 				} else {
 					return CreateWorkspaceManagePane();

@@ -175,8 +175,7 @@ namespace Agilent.BELDEREX.Profile
         {
             // The checkbox is labelled for access control, and its negated state is what is
             // passed. When the box is checked, false is passed as the second argument.
-            bool returnValue = workspaceNameInputPane.CreateNewWorkspace(mgr, !(this.publicWorkspaceCB.Checked));
-            return returnValue;
+            return workspaceNameInputPane.CreateNewWorkspace(mgr, !(this.publicWorkspaceCB.Checked));
         }
 
         /// <summary>

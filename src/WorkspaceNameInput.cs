@@ -24,7 +24,7 @@ namespace Agilent.BELDEREX.Profile {
 		private WorkspaceInfo wsInfo = null;
 		private bool workspaceProcessed;
 
-		public WorkspaceNameInput(WorkspaceNameInputDialog argForm, IWorkspaceManagement argWsMgr) : base((object)argWsMgr) {
+		public WorkspaceNameInput(WorkspaceNameInputDialog argForm, IWorkspaceManagement argWsMgr) : base(argWsMgr) {
 
 			// assert null argument
 			if (argForm==null || argWsMgr==null)

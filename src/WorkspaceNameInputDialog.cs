@@ -128,9 +128,7 @@ namespace Agilent.BELDEREX.Profile {
 		}
         
         private void SetMessageOperation(WorkspaceOperationType ty) {
-            WorkspaceOperationType opeTy = ty;
-
-            switch (opeTy) {
+            switch (ty) {
                 case WorkspaceOperationType.Rename:
                     this.labelPrompt.Text = descriptionRename;
                     this.Text = captionRename;
@@ -193,11 +191,11 @@ namespace Agilent.BELDEREX.Profile {
         protected override void Dispose(bool disposing) {
 			if( disposing ) {
 				if(components != null) {
-					((IDisposable)components).Dispose();
+					components.Dispose();
 
 				}
 
-				((IDisposable)workspaceNameInputPane).Dispose();
+				workspaceNameInputPane.Dispose();
 
 			}
 			

@@ -107,11 +107,10 @@ namespace Agilent.BELDEREX.Profile {
 				try {
                     workspaceManagement.ChangeWorkspaceInfo(newWorkspaceInfo);
 				}
-				catch (WorkspaceNameConflictException conflict) {
+				catch (WorkspaceNameConflictException) {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string dummy = conflict.ToString();
 					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						newWorkspaceInfo.Name);
 
@@ -156,11 +155,10 @@ namespace Agilent.BELDEREX.Profile {
 				try {
 					workspaceManagement.ChangeWorkspaceInfo(wsInfo);
 				}
-				catch (WorkspaceNameConflictException conflict) {
+				catch (WorkspaceNameConflictException) {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string dummy = conflict.ToString();
 					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						wsInfo.Name);
 					wsInfo.Name = oldName;
@@ -197,11 +195,10 @@ namespace Agilent.BELDEREX.Profile {
 				try {
 					workspaceManagement.ChangeWorkspaceInfo(wsInfo);
 				}
-				catch (WorkspaceNameConflictException conflict) {
+				catch (WorkspaceNameConflictException) {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string dummy = conflict.ToString();
 					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						wsInfo.Name);
 					messageDialog.Notify(mess1);
@@ -287,10 +284,10 @@ namespace Agilent.BELDEREX.Profile {
         protected override void Dispose(bool disposing) {
             if (disposing) {
                 if (components != null) {
-                    ((IDisposable)components).Dispose();
+                    components.Dispose();
                 }
 
-                ((IDisposable)textBoxStringFieldInputName).Dispose();
+                textBoxStringFieldInputName.Dispose();
 
 				this.strCoordinator = null; ;
 				this.messageDialog = null;

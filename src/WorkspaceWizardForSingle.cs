@@ -124,8 +124,7 @@ namespace Agilent.BELDEREX.Profile
           // Access control is the inverse of the "public" check box. Public checked gives
           // AccessControl false.
           existedWorkspace.AccessControl = !initialPublicCB.Checked;
-          bool success = previousWorkspaceName.RenameWorkspace(workspaceManagement, existedWorkspace);
-          if (!success)
+          if (!previousWorkspaceName.RenameWorkspace(workspaceManagement, existedWorkspace))
           {
             return false;
           }
@@ -136,8 +135,7 @@ namespace Agilent.BELDEREX.Profile
         }
         // The rename happens before creation. If creation fails or throws, the rename has already
         // been applied and is not undone.
-        bool flag =  secondWorkspaceName.CreateNewWorkspace(workspaceManagement, !publicCB.Checked);
-        if (flag == false)
+        if (!secondWorkspaceName.CreateNewWorkspace(workspaceManagement, !publicCB.Checked))
         {
           return false;
         }
