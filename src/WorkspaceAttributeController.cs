@@ -62,7 +62,7 @@ namespace Agilent.BELDEREX.Profile
 
 		private void clickedAcChange(object sender, WorkspaceInfoEventArgs e)
 		{
-			Cursor ori = Cursor.Current;
+			Cursor originalCursor = Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 
 			try
@@ -76,7 +76,7 @@ namespace Agilent.BELDEREX.Profile
 			finally 
 			{
 				// Restored in finally so a failed change does not leave the wait cursor showing.
-				Cursor.Current = ori;
+				Cursor.Current = originalCursor;
 			}
 
 			pane.UpdateList(workspaceManagement);
@@ -105,7 +105,7 @@ namespace Agilent.BELDEREX.Profile
 		{
 			if (e.WorkspaceInfo != null)
 			{
-				Cursor ori = Cursor.Current;
+				Cursor originalCursor = Cursor.Current;
 				Cursor.Current = Cursors.WaitCursor;
 
 				try
@@ -114,7 +114,7 @@ namespace Agilent.BELDEREX.Profile
 				}
 				finally
 				{
-					Cursor.Current = ori;
+					Cursor.Current = originalCursor;
 				}
 				// Only the selected row is removed locally, instead of reloading the whole list;
 				// skipped if RemoveWorkspace throws.

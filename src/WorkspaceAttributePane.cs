@@ -28,7 +28,7 @@ namespace Agilent.BELDEREX.Profile {
 
 		private MethodInvoker resumeSelectedPosition;
 
-		private delegate void BoolTypeMethod( bool b );
+		private delegate void BoolTypeMethod( bool isPrivate );
 		private BoolTypeMethod toggleCheckBox; 
  
 		private System.ComponentModel.Container components = null;
@@ -286,8 +286,8 @@ namespace Agilent.BELDEREX.Profile {
 		}
 
 
-		private void InvokeToggleCheckBoxOperation( bool b ) {
-			this.Invoke( new BoolTypeMethod( this.ToggleCheckBoxOperation ), new object[] { b } );
+		private void InvokeToggleCheckBoxOperation( bool isPrivate ) {
+			this.Invoke( new BoolTypeMethod( this.ToggleCheckBoxOperation ), new object[] { isPrivate } );
 		}
 
 

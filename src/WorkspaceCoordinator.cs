@@ -57,9 +57,9 @@ namespace Agilent.BELDEREX.Profile {
 				}
 
 				WorkspaceInfo actualInfo;
-				bool user;
-				if( AvailableSingletonWorkspace( out actualInfo, out user ) ) {
-					return CreateWorkspaceWizardForSingle( actualInfo, user );
+				bool myWorkspace;
+				if( AvailableSingletonWorkspace( out actualInfo, out myWorkspace ) ) {
+					return CreateWorkspaceWizardForSingle( actualInfo, myWorkspace );
 				} else {
 					return CreateWorkspaceManagePane();
 				}

@@ -66,10 +66,10 @@ namespace Agilent.BELDEREX.Profile {
 
 				case WorkspaceOperationType.Copy:
 
-					string perhaps = string.Format(candidateForCopy, wsName);
+					string candidateName = string.Format(candidateForCopy, wsName);
 
-					workspaceNameInputPane.TextString = perhaps;
-					EnableButton(buttonOK, perhaps.Length > 0);
+					workspaceNameInputPane.TextString = candidateName;
+					EnableButton(buttonOK, candidateName.Length > 0);
 					break;
 
 				default:

@@ -111,13 +111,13 @@ namespace Agilent.BELDEREX.Profile {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
+					string message = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						newWorkspaceInfo.Name);
 
 					//Workspaceを一時生成したので，削除する
 					workspaceManagement.CloseCurrentWorkspace();
 					workspaceManagement.RemoveWorkspace(newWorkspaceInfo.ModuleId);
-					messageDialog.Notify(mess1);
+					messageDialog.Notify(message);
 
 					return false;
 				}
@@ -159,10 +159,10 @@ namespace Agilent.BELDEREX.Profile {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
+					string message = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						wsInfo.Name);
 					wsInfo.Name = oldName;
-					messageDialog.Notify(mess1);
+					messageDialog.Notify(message);
 
 					return false;
 				}
@@ -199,9 +199,9 @@ namespace Agilent.BELDEREX.Profile {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
+					string message = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						wsInfo.Name);
-					messageDialog.Notify(mess1);
+					messageDialog.Notify(message);
 
 					// Note the message here is shown before clean-up, while CreateNewWorkspace
 					// shows it after.

@@ -11,7 +11,7 @@ namespace Agilent.BELDEREX.Profile
 
   public class WorkspaceWizardForSingle : System.Windows.Forms.UserControl, IWorkspaceSelectionUI
   {
-    private delegate void ChangeOperateButtonMethod(bool bl);
+    private delegate void ChangeOperateButtonMethod(bool showOk);
     private delegate void EnableButtonMethod(System.Windows.Forms.ButtonBase bt,bool val);
     private delegate void SetStatusMethod(bool status);
     private delegate void SwitchPanelMethod(int panelId);
@@ -225,14 +225,14 @@ namespace Agilent.BELDEREX.Profile
       this.enableButton = new EnableButtonMethod(this.EnableButtonOperation);
     }
 
-    private void ChangeNavigateButton(bool flag)
+    private void ChangeNavigateButton(bool showOk)
     {
-      this.changeNavigateButton.Invoke(flag);
+      this.changeNavigateButton.Invoke(showOk);
     }
 
-    private void ChangeButtonTextProcedure(bool flag)
+    private void ChangeButtonTextProcedure(bool showOk)
     {
-      if (flag)
+      if (showOk)
       {
         this.navigateButton.Text = this.strOk;
         this.navigateButton.ImageList = null;
@@ -244,10 +244,10 @@ namespace Agilent.BELDEREX.Profile
       }
     }
 
-    private void ChangeButtonTextInvoke(bool tx)
+    private void ChangeButtonTextInvoke(bool showOk)
     {
       ChangeOperateButtonMethod method = new ChangeOperateButtonMethod(this.ChangeButtonTextProcedure);
-      object[] args = new object[] { tx };
+      object[] args = new object[] { showOk };
       // base.Invoke runs the change on the UI thread and waits for it to finish.
       base.Invoke(method, args);
     }
