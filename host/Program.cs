@@ -1,5 +1,5 @@
 // The start: does the main application's part for this module. It opens a workspace at start-up
-// (W1) on the workspace store stand-in, then shows a small main window from which the module's
+// on the workspace store stand-in, then shows a small main window from which the module's
 // windows are opened on the simulated instrument of the model named on the command line.
 using System;
 using System.IO;
@@ -31,7 +31,7 @@ namespace Host
         }
 
         /// <summary>
-        /// W1: opens the default workspace without a window when the coordinator allows it, else
+        /// Opens the default workspace without a window when the coordinator allows it, else
         /// shows the selection window until a workspace is open. WorkspaceOpened is raised after
         /// failed attempts too, so the store's current workspace tells whether one is open.
         /// </summary>
