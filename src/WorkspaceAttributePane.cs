@@ -28,7 +28,7 @@ namespace Agilent.BELDEREX.Profile {
 
 		private MethodInvoker resumeSelectedPosition;
 
-		private delegate void BoolTypeMethod( bool b );
+		private delegate void BoolTypeMethod( bool isPrivate );
 		private BoolTypeMethod toggleCheckBox; 
  
 		private System.ComponentModel.Container components = null;
@@ -286,8 +286,8 @@ namespace Agilent.BELDEREX.Profile {
 		}
 
 
-		private void InvokeToggleCheckBoxOperation( bool b ) {
-			this.Invoke( new BoolTypeMethod( this.ToggleCheckBoxOperation ), new object[] { b } );
+		private void InvokeToggleCheckBoxOperation( bool isPrivate ) {
+			this.Invoke( new BoolTypeMethod( this.ToggleCheckBoxOperation ), new object[] { isPrivate } );
 		}
 
 
@@ -454,13 +454,11 @@ namespace Agilent.BELDEREX.Profile {
 		private void publicCbClick(object sender, EventArgs e) {
 			if( listView.SelectedItems.Count > 0 ) {
 				WorkspaceInfo info = (WorkspaceInfo)listView.SelectedItems[ 0 ].Tag;
-				bool AccessControl = info.AccessControl;
-
 				// The question names the scope the workspace will get, the opposite of its current
 				// one.
 				string question = string.Format(
 					this.msgConfirmChangeAc,
-					(AccessControl) ? this.stringAcControlFalse : this.stringAcControlTrue );
+					(info.AccessControl) ? this.stringAcControlFalse : this.stringAcControlTrue );
 				
 				// Cancel stops here and no event is raised.
 				if( MessageBox.Show( question, this.msgConfirmCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1 ) == DialogResult.Cancel ) {

@@ -57,10 +57,9 @@ namespace Agilent.BELDEREX.Profile {
 				}
 
 				WorkspaceInfo actualInfo;
-				bool user;
-				bool available = AvailableSingletonWorkspace( out actualInfo, out user );
-				if( available == true ) {
-					return CreateWorkspaceWizardForSingle( actualInfo, user );
+				bool myWorkspace;
+				if( AvailableSingletonWorkspace( out actualInfo, out myWorkspace ) ) {
+					return CreateWorkspaceWizardForSingle( actualInfo, myWorkspace );
 				} else {
 					return CreateWorkspaceManagePane();
 				}

@@ -107,18 +107,17 @@ namespace Agilent.BELDEREX.Profile {
 				try {
                     workspaceManagement.ChangeWorkspaceInfo(newWorkspaceInfo);
 				}
-				catch (WorkspaceNameConflictException conflict) {
+				catch (WorkspaceNameConflictException) {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string dummy = conflict.ToString();
-					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
+					string message = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						newWorkspaceInfo.Name);
 
 					//Workspaceを一時生成したので，削除する
 					workspaceManagement.CloseCurrentWorkspace();
 					workspaceManagement.RemoveWorkspace(newWorkspaceInfo.ModuleId);
-					messageDialog.Notify(mess1);
+					messageDialog.Notify(message);
 
 					return false;
 				}
@@ -156,15 +155,14 @@ namespace Agilent.BELDEREX.Profile {
 				try {
 					workspaceManagement.ChangeWorkspaceInfo(wsInfo);
 				}
-				catch (WorkspaceNameConflictException conflict) {
+				catch (WorkspaceNameConflictException) {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string dummy = conflict.ToString();
-					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
+					string message = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						wsInfo.Name);
 					wsInfo.Name = oldName;
-					messageDialog.Notify(mess1);
+					messageDialog.Notify(message);
 
 					return false;
 				}
@@ -197,14 +195,13 @@ namespace Agilent.BELDEREX.Profile {
 				try {
 					workspaceManagement.ChangeWorkspaceInfo(wsInfo);
 				}
-				catch (WorkspaceNameConflictException conflict) {
+				catch (WorkspaceNameConflictException) {
 
 					// occurs MessageDialog
 					Cursor.Current = current;
-					string dummy = conflict.ToString();
-					string mess1 = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
+					string message = string.Format(ProfileMessageCatalog.GetString("WorkspaceNameConflictionPrompt"),
 						wsInfo.Name);
-					messageDialog.Notify(mess1);
+					messageDialog.Notify(message);
 
 					// Note the message here is shown before clean-up, while CreateNewWorkspace
 					// shows it after.
@@ -287,10 +284,10 @@ namespace Agilent.BELDEREX.Profile {
         protected override void Dispose(bool disposing) {
             if (disposing) {
                 if (components != null) {
-                    ((IDisposable)components).Dispose();
+                    components.Dispose();
                 }
 
-                ((IDisposable)textBoxStringFieldInputName).Dispose();
+                textBoxStringFieldInputName.Dispose();
 
 				this.strCoordinator = null; ;
 				this.messageDialog = null;
