@@ -19,8 +19,7 @@ namespace Agilent.BELDEREX.Profile
 		{
 			// Any target that is not an IAg415xConfiguration, null included, returns null and does
 			// not throw.
-			IAg415xConfiguration config = target as IAg415xConfiguration;
-			if (config == null)
+			if (!(target is IAg415xConfiguration))
 			{
 				return null;
 			}

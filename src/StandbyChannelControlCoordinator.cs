@@ -269,9 +269,7 @@ namespace Agilent.BELDEREX.Profile
 		/// </summary>
 		private void NotifyStandbyStateChanged()
 		{
-			StandbyStates state = this.control.State;
-
-			switch (state)
+			switch (this.control.State)
 			{
 				case StandbyStates.StandbyOn:
 					NotifyStandbyOn();
