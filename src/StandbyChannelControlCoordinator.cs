@@ -43,7 +43,7 @@ namespace Agilent.BELDEREX.Profile
 			standbyStateChanged = new AsyncEvent(control.StateChanged);
 			standbyStateChanged.Asserted += new System.EventHandler(standbyStateChanged_Asserted);
 
-			// A no-op subscriber ensures requestStandbyOn and requestStandbyOff are never null
+			// A no-op subscriber ensures standbyOnAsserted and standbyOffAsserted are never null
 			// when they are raised.
 			StandbyOnAsserted += new EventHandler(Fallback);
 			StandbyOffAsserted += new EventHandler(Fallback);
@@ -224,12 +224,12 @@ namespace Agilent.BELDEREX.Profile
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
 			{
-				this.requestStandbyOn += value;
+				this.standbyOnAsserted += value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.requestStandbyOn -= value;
+				this.standbyOnAsserted -= value;
 			}
 		}
 
@@ -241,12 +241,12 @@ namespace Agilent.BELDEREX.Profile
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
 			{
-				this.requestStandbyOff += value;
+				this.standbyOffAsserted += value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.requestStandbyOff -= value;
+				this.standbyOffAsserted -= value;
 			}
 		}
 
@@ -291,7 +291,7 @@ namespace Agilent.BELDEREX.Profile
 			// Order is form, then indicator, then subscribers.
 			this.form.SetStandbyOn();
 			if (this.indicator != null) this.indicator.Applied = true;
-			requestStandbyOn(this, EventArgs.Empty);
+			standbyOnAsserted(this, EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -301,7 +301,7 @@ namespace Agilent.BELDEREX.Profile
 		{
 			this.form.SetStandbyOff();
 			if (this.indicator != null) this.indicator.Applied = false;
-			requestStandbyOff(this, EventArgs.Empty);
+			standbyOffAsserted(this, EventArgs.Empty);
 		}
 		#endregion
 
@@ -407,9 +407,9 @@ namespace Agilent.BELDEREX.Profile
 
 		// イベント機能
 		/// <summary>スタンバイオン通知イベント</summary>
-		private EventHandler requestStandbyOn;
+		private EventHandler standbyOnAsserted;
 		/// <summary>スタンバイオフ通知イベント</summary>
-		private EventHandler requestStandbyOff;
+		private EventHandler standbyOffAsserted;
 
 		// ローカルデータ
 		/// <summary>プロービング用スタンバイチャネル制御</summary>
