@@ -225,8 +225,8 @@ namespace Agilent.BELDEREX.Profile
         /// An event handler of item clicking.
         /// </summary>
         /// <param name="sender">An editor.</param>
-        /// <param name="target">An item which should be selected.</param>
-        private void editor_Item_Clicked(object sender, ParamEditEventArgs target)
+        /// <param name="e">Holds the item which should be selected.</param>
+        private void editor_Item_Clicked(object sender, ParamEditEventArgs e)
         {
             foreach (StandbyChannelParamEditor editor in this.Controls)
             {
@@ -234,7 +234,7 @@ namespace Agilent.BELDEREX.Profile
                 // is checked across rows.
                 editor.Selected = (editor.Equals(sender));
             }
-            this.Item_Clicked(this, target);
+            this.Item_Clicked(this, e);
         }
 
         #endregion
@@ -276,8 +276,8 @@ namespace Agilent.BELDEREX.Profile
         /// A fallback implementation.
         /// </summary>
         /// <param name="sender"></param>
-        /// <param name="target"></param>
-        private static void Fallback(object sender, ParamEditEventArgs target)
+        /// <param name="e"></param>
+        private static void Fallback(object sender, ParamEditEventArgs e)
         {
         }
 
