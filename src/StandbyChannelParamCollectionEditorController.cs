@@ -227,7 +227,7 @@ namespace Agilent.BELDEREX.Profile
             int source = indices[0];
 
             // Up or Down
-            if (e.Direction == ParamEditSortEventArgs.Up)
+            if (e.Direction == 1)
             {
                 // Direction 1 moves the row up and 2 moves it down. The editor row and the
                 // definition entry are moved together so that index i in one keeps matching index
@@ -239,7 +239,7 @@ namespace Agilent.BELDEREX.Profile
                 // The buttons follow the moved row, so Up turns off once it reaches index 0.
                 this.UpdateButtonEnabled(source - 1);
             }
-            else if (e.Direction == ParamEditSortEventArgs.Down)
+            else if (e.Direction == 2)
             {
                 this.editors.MoveTo(source, source + 1);
                 this.definition.Move(this.definition[source], +1);
