@@ -75,7 +75,7 @@ namespace Host
             Configuration().ShowMainFrameInfoAsModal();
         }
 
-        /// <summary>S1, S2: the standby channels window; its coordinator lives as long as this window.</summary>
+        /// <summary>The standby channels window; its coordinator lives as long as this window.</summary>
         private void ShowStandbyChannels(object sender, EventArgs e)
         {
             if (standby == null)
