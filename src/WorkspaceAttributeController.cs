@@ -84,15 +84,15 @@ namespace Agilent.BELDEREX.Profile
 
 		private void clickedCopy(object sender, WorkspaceInfoEventArgs e)
 		{
-			oparateWorkspaceWithDialog(WorkspaceOperationType.Copy, e.WorkspaceInfo);
+			operateWorkspaceWithDialog(WorkspaceOperationType.Copy, e.WorkspaceInfo);
 		}
 
 		private void clickedRename(object sender, WorkspaceInfoEventArgs e)
 		{
-			oparateWorkspaceWithDialog(WorkspaceOperationType.Rename, e.WorkspaceInfo);
+			operateWorkspaceWithDialog(WorkspaceOperationType.Rename, e.WorkspaceInfo);
 		}
 
-		private void oparateWorkspaceWithDialog(WorkspaceOperationType opeType, WorkspaceInfo ws)
+		private void operateWorkspaceWithDialog(WorkspaceOperationType opeType, WorkspaceInfo ws)
 		{
 			// The list is refreshed only when the dialog reports a completed operation.
 			if (ws != null && nameInputController.ShowGuiAsModal(ws, opeType))
