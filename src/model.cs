@@ -200,11 +200,11 @@ namespace Agilent.BELDEREX.Profile
                 int portCount = config.InputPorts.Count;
                 // Editors beyond the first six are removed before they are rebuilt, because the
                 // number of ports can change between matrix models when Reconfig is called.
-                if (((IParamEditorCollectionUI)uiEditors).Count > SMUPorts_E5250A)
+                if (uiEditors.Count > SMUPorts_E5250A)
                 {
-                    for(int i = ((IParamEditorCollectionUI)uiEditors).Count - 1; i >= SMUPorts_E5250A; i --)
+                    for(int i = uiEditors.Count - 1; i >= SMUPorts_E5250A; i --)
                     {
-                        ((IParamEditorCollectionUI)uiEditors).RemoveAt(i);
+                        uiEditors.RemoveAt(i);
                     }
                 }
 
@@ -217,7 +217,7 @@ namespace Agilent.BELDEREX.Profile
                     MatrixConfigParamProxy proxy = new MatrixConfigParamProxy(config, i);
                     // Editors that already exist get a new proxy. Ports beyond the current editor
                     // count get new editors.
-                    if (i < ((IParamEditorCollectionUI)uiEditors).Count)
+                    if (i < uiEditors.Count)
                     {
                         uiEditors[i].Proxy = proxy;
                     }
@@ -226,7 +226,7 @@ namespace Agilent.BELDEREX.Profile
                         this.AddItem(proxy);
                     }
                     uiEditors[i].CoupledChecked = proxy.MasterCoupled;
-                    ((IParamEditorUIManipulator)uiEditors[i]).Control.Enabled = !proxy.SlaveCoupled;
+                    uiEditors[i].Control.Enabled = !proxy.SlaveCoupled;
                 }
 
                 // Later calls skip the rebuild and only refresh the values and the coupling state.
@@ -258,7 +258,7 @@ namespace Agilent.BELDEREX.Profile
 
         private int AddItem(MatrixConfigParamProxy argProxy)
         {
-            return ((IParamEditorCollectionUI)uiEditors).Add(argProxy);
+            return uiEditors.Add(argProxy);
         }
 
         private void uiEditors_Coupled_Clicked(object sender, EventArgs e)
@@ -268,14 +268,14 @@ namespace Agilent.BELDEREX.Profile
             {
                 // Only a master that is not the last editor has a slave. The slave is always the
                 // next editor, at Index + 1.
-                if ((editor.Index < ((IParamEditorCollectionUI)uiEditors).Count - 1) && uiEditors[editor.Index].Proxy.Master)
+                if ((editor.Index < uiEditors.Count - 1) && uiEditors[editor.Index].Proxy.Master)
                 {
                     int slaveIndex = editor.Index + 1;
 
                     // update slave's port text 
                     uiEditors[slaveIndex].PortName = uiEditors[slaveIndex].Proxy.Resource.Name;
                     // update slave's Enabled
-                    ((IParamEditorUIManipulator)uiEditors[slaveIndex]).Control.Enabled = !uiEditors[slaveIndex].Proxy.SlaveCoupled;
+                    uiEditors[slaveIndex].Control.Enabled = !uiEditors[slaveIndex].Proxy.SlaveCoupled;
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace Agilent.BELDEREX.Profile
             IMatrixConfigParamEditor editor = sender as IMatrixConfigParamEditor;
             if (editor != null)
             {
-                if ((editor.Index < ((IParamEditorCollectionUI)uiEditors).Count - 1) && uiEditors[editor.Index].Proxy.Master)
+                if ((editor.Index < uiEditors.Count - 1) && uiEditors[editor.Index].Proxy.Master)
                 {
                     int slaveIndex = editor.Index + 1;
 
