@@ -56,7 +56,7 @@ namespace Agilent.BELDEREX.Profile {
 
 		public void SetOperability(bool operable) {
 			if (this.InvokeRequired) {
-				this.Invoke(operable ? (Delegate) new MethodInvoker(EnableOperations) : new MethodInvoker(DisableOperations));
+				this.Invoke(operable ? new MethodInvoker(EnableOperations) : new MethodInvoker(DisableOperations));
 				return;
 			}
 			if (operable) {
@@ -68,7 +68,7 @@ namespace Agilent.BELDEREX.Profile {
 
 		public void SetNoteVisibility(bool visible) {
 			if (this.InvokeRequired) {
-				this.Invoke(visible ? (Delegate) new MethodInvoker(SetNoteVisible) : new MethodInvoker(SetNoteInvisible));
+				this.Invoke(visible ? new MethodInvoker(SetNoteVisible) : new MethodInvoker(SetNoteInvisible));
 				return;
 			}
 			if (visible) {
